@@ -1,0 +1,50 @@
+using MathEngine.DataTypes;
+using System;
+
+namespace MathEngine.Functions
+{
+    /// <summary>
+    /// The log function container.
+    /// </summary>
+    [Serializable]
+    public class Logarithm10 : Function, INumberUnaryFunction, IQunitUnaryFunction
+    {
+        public Logarithm10() : base(1, ParamAmount.MONAD, ReturnType.NUMBER, FunctionName.FROM_OF)
+        { }
+
+
+        public Number Process(Number a)
+        {
+            return Proc(a);
+        }
+
+        public Qunit Process(Qunit a)
+        {
+            return Proc(a);
+        }
+        /// <summary>
+        /// Double version.
+        /// </summary>
+        /// <param name="a">Value to take the log of.</param>
+        /// <returns>Log of value.</returns>
+        public static double Proc(double a)
+        {
+            return Logarithm.Log10(a);
+        }
+        /// <summary>
+        /// Number version.
+        /// </summary>
+        /// <param name="a">Value to take the log of.</param>
+        /// <returns>Log of value.</returns>
+        public static Number Proc(Number a)
+        {
+            return Logarithm.Log10(a);
+        }
+
+        public static Qunit Proc(Qunit a)
+        {
+            // The log is taken of the magnitude only; the unit is kept as is.
+            return new Qunit(Logarithm.Log10(a.Value), a.Unit);
+        }
+    }
+}

@@ -1,0 +1,49 @@
+using MathEngine.DataTypes;
+using System;
+
+namespace MathEngine.Functions
+{
+    /// <summary>
+    /// The log function container.
+    /// </summary>
+    [Serializable]
+    public class Logarithm2 : Function, INumberUnaryFunction, IQunitUnaryFunction
+    {
+        public Logarithm2() : base(1, ParamAmount.MONAD, ReturnType.NUMBER, FunctionName.FROM_OF)
+        { }
+
+        public Number Process(Number a)
+        {
+            return Proc(a);
+        }
+
+        public Qunit Process(Qunit a)
+        {
+            return Proc(a);
+        }
+        /// <summary>
+        /// Double version.
+        /// </summary>
+        /// <param name="a">Value to take the log of.</param>
+        /// <returns>Log of value.</returns>
+        public static double Proc(double a)
+        {
+            return Logarithm.Log2(a);
+        }
+        /// <summary>
+        /// Number version.
+        /// </summary>
+        /// <param name="a">Value to take the log of.</param>
+        /// <returns>Log of value.</returns>
+        public static Number Proc(Number a)
+        {
+            return Logarithm.Log2(a);
+        }
+
+        public static Qunit Proc(Qunit a)
+        {
+            // The log is taken of the magnitude only; the unit is kept as is.
+            return new Qunit(Logarithm.Log2(a.Value), a.Unit);
+        }
+    }
+}

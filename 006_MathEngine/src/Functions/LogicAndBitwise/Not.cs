@@ -1,0 +1,58 @@
+using System;
+using MathEngine.DataTypes;
+
+namespace MathEngine.Functions.LogicAndBitwise
+{
+    /// <summary>
+    /// Unary; bools are negated logically, numbers bitwise.
+    /// </summary>
+    [Serializable]
+    public class Not : Function, IBoolUnaryFunction, INumberUnaryFunction
+    {
+        public Not() : base(4, ParamAmount.Unary, ReturnType.Unknown, FunctionName.Unknown)
+        {
+
+        }
+
+        public bool Process(bool a)
+        {
+            return Proc(a);
+        }
+
+        public Number Process(Number a)
+        {
+            return Proc(a);
+        }
+
+        public static int Proc(int a)
+        {
+            return ~a;
+        }
+
+        public static double Proc(double a)
+        {
+            return ~(int)a;
+        }
+
+        public static Number Proc(Number a)
+        {
+            // In bitwise-as-logic mode only exactly 1 maps to 0; every other value maps to 1.
+            if (UseBitwiseAsLogic)
+            {
+                return Proc_BitwiseLogic(a);
+            }
+            // Bitwise complement of the truncated value, e.g. 5 gives -6.
+            return (Number)(double)~(int)(double)a;
+        }
+
+        public static bool Proc(bool a)
+        {
+            return !a;
+        }
+
+        public static Number Proc_BitwiseLogic(Number a)
+        {
+            return (Number)((double)a == 1 ? 0d : 1d);
+        }
+    }
+}
