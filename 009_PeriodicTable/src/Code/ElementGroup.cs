@@ -33,6 +33,9 @@ namespace PeriodicTable.Code {
         /// unknown
         /// </summary>
         Unknown,
+        PostTransitionMetal = OtherMetal,
+        Lathanoid = LanthanideSeries,
+        Actinoid = ActinideSeries,
     }
 
     /// <summary>
