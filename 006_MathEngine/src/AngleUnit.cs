@@ -72,7 +72,14 @@ namespace MathEngine
         FunctionNotation,
         PrefixNotation,
         PostfixNotation,
-        InfixNotation
+        InfixNotation,
+        PrefixOnly = PrefixNotation,
+        UnaryLeft = PrefixNotation,
+        InfixOnly = InfixNotation,
+        Binary = InfixNotation,
+        Infix = InfixNotation,
+        SuffixOnly = PostfixNotation,
+        UnaryRight = PostfixNotation,
     }
     /// <summary>
     /// Order matters here: the existing comment ties the first 12 members to primary functions.
@@ -102,7 +109,35 @@ namespace MathEngine
         Sec,
         Cot,
         WhatIs,
-        Unspecified
+        Unspecified,
+        On,
+        FROM_OF,
+        SPECIALTY,
+        inrange,
+        isprime,
+        atan,
+        atanh,
+        cosh,
+        coth,
+        csch,
+        sech,
+        sinh,
+        tanh,
+        abs,
+        fib,
+        gamma,
+        getexponent,
+        _EXP = Exponentiation,
+        Unknown = Unspecified,
+        Undefined = Unspecified,
+        None = Unspecified,
+        sin = Sin,
+        cos = Cos,
+        tan = Tan,
+        sec = Sec,
+        csc = Csc,
+        cot = Cot,
+        _ULTIMATEFMOD = Modulo,
     }
     public enum GeneralTokenType : byte
     {
@@ -380,7 +415,20 @@ namespace MathEngine
         String,
         Other,
         Null,
-        Whitespace
+        Whitespace,
+        Number,
+        SpecialNumber,
+        Percent,
+        Unknown,
+        Custom,
+        Infix = BinaryOperator,
+        Function = FunctionNotation,
+        Suffix = UnaryOperatorRight,
+        Unit = PhysicsUnit,
+        QunitType = PhysicalQuantityType,
+        StructOpen = Bracket,
+        nullValue = Null,
+        Equal = Assignment,
     }
     public enum NodeType : byte
     {
@@ -440,7 +488,17 @@ namespace MathEngine
         Unary,
         Binary,
         Tertiary,
-        Variable
+        Variable,
+        Two = Binary,
+        _2 = Binary,
+        DYADIC = Binary,
+        Double = Binary,
+        One = Unary,
+        _1 = Unary,
+        MONAD = Unary,
+        Zero = Unary,
+        POLYAD = Variable,
+        POLAD = Variable,
         
     }
     public enum PlotColor : byte
@@ -629,7 +687,12 @@ namespace MathEngine
         Color,
         String,
         Various,
-        Unspecified
+        Unspecified,
+        Aggregate,
+        SameAsInput,
+        OPERATION_TYPE,
+        Unknown = Unspecified,
+        NUMBER = Number,
     }
     public enum RoundMode : byte
     {
@@ -641,7 +704,8 @@ namespace MathEngine
     {
         Round,
         Chop,
-        RoundingErrorFix
+        RoundingErrorFix,
+        Standard = Round,
     }
     public enum  SpecificType : byte
     {
@@ -743,7 +807,35 @@ namespace MathEngine
         Ambiguous,
         Decor,
         Unknown,
-        Ignore
+        Ignore,
+        EqualSign = Equal_Assignment,
+        ExponentOperator = Exponentiation,
+        NegationOperator = Negation,
+        negate = Negation,
+        VariableToken = Unit,
+        percent = PercentPostfix,
+        Base = NumberBase,
+        on = On,
+        off = Off,
+        logical = LogicalFunction,
+        factorial = Factorial,
+        Divide = Division,
+        Multiply = Multiplication,
+        Function = MathFunction,
+        FunctionHardcoded = MathFunction,
+        bitwise = BitwiseFunction,
+        Mod = Modulo,
+        Add = Addition,
+        AdditionOperator = Addition,
+        Subtract = Subtraction,
+        SubtractionOperator = Subtraction,
+        DivideFunct = Division,
+        xor = Xor,
+        and = And,
+        or = Or,
+        nor = Nor,
+        nand = Nand,
+        not = Not,
     }
     /// <summary>
     /// Converting between these units needs an offset as well as a factor, which is the
@@ -761,7 +853,9 @@ namespace MathEngine
         Multiplication,
         Division,
         PositiveExponent,
-        NegativeExponent
+        NegativeExponent,
+        Multiply = Multiplication,
+        DIVIDE = Division,
     }
     public enum TokenCategory : byte
     {
@@ -787,7 +881,10 @@ namespace MathEngine
         PAS_Base,
         PAS_Derived,
         CGS_Base,
-        CGS_Derived
+        CGS_Derived,
+        DerivedUnit,
+        Compound,
+        Synthetic,
     }
     public enum UnitSystem : byte
     {
@@ -796,7 +893,10 @@ namespace MathEngine
         SystemInternational,
         USCustomary,
         CGS,
-        PracticalAnalysisSystem
+        PracticalAnalysisSystem,
+        NUMERAL,
+        HUMAN,
+        SystemInternationalUnitPreference,
     }
     /// <summary>
     /// Scalar units convert by a factor alone. ScaleAndShift units also need an offset.

@@ -1,6 +1,5 @@
 using System.Linq;
 using MathEngine.TokenDataStructures;
-using MathEngine.Parse;
 using MathEngine.UnitModule;
 using MathEngine.Functions;
 using MathEngine.Functions.LogicAndBitwise;

@@ -2,7 +2,6 @@ using MathEngine.Calculators;
 using MathEngine.DataTypes;
 using MathEngine.Eval;
 using MathEngine.Functions;
-using MathEngine.Operations;
 using MathEngine.Tokens;
 using MathEngine.Tokens.LiteralTokens;
 using MathEngine.TokenDataStructures;

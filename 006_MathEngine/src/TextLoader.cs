@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using MathEngine.DataTypes;
 using MathEngine.TokenDataStructures;
 using MathEngine.UnitModule;
@@ -17,12 +18,12 @@ namespace MathEngine
         /// These absolute paths are fixed once, at type initialization, from the process's current
         /// directory; changing the working directory later does not move them.
         /// </summary>
-        public static readonly string Constants1AbsolutePath = Environment.CurrentDirectory + "\\" + DataFolderName + "\\" + ConstantsFileName;
-        public static readonly string Constants2AbsolutePath = Environment.CurrentDirectory + "\\" + DataFolderName + "\\" + ConstantsDotNotationFileName;
-        public static readonly string UnitsAbsolutePath = Environment.CurrentDirectory + "\\" + DataFolderName + "\\" + UnitsFileName;
-        public static readonly string CustomFunctionsAbsolutePath = Environment.CurrentDirectory + "\\" + DataFolderAddonsName + "\\" + CustomFunctionsFileName;
-        public static readonly string CustomConstantsAbsolutePath = Environment.CurrentDirectory + "\\" + DataFolderAddonsName + "\\" + CustomConstantsFileName;
-        public static readonly string CustomUnitsAbsolutePath = Environment.CurrentDirectory + "\\" + DataFolderAddonsName + "\\" + CustomUnitsFileName;
+        public static readonly string Constants1AbsolutePath = Path.Combine(Environment.CurrentDirectory, DataFolderName, ConstantsFileName);
+        public static readonly string Constants2AbsolutePath = Path.Combine(Environment.CurrentDirectory, DataFolderName, ConstantsDotNotationFileName);
+        public static readonly string UnitsAbsolutePath = Path.Combine(Environment.CurrentDirectory, DataFolderName, UnitsFileName);
+        public static readonly string CustomFunctionsAbsolutePath = Path.Combine(Environment.CurrentDirectory, DataFolderAddonsName, CustomFunctionsFileName);
+        public static readonly string CustomConstantsAbsolutePath = Path.Combine(Environment.CurrentDirectory, DataFolderAddonsName, CustomConstantsFileName);
+        public static readonly string CustomUnitsAbsolutePath = Path.Combine(Environment.CurrentDirectory, DataFolderAddonsName, CustomUnitsFileName);
 
         public const string DataFolderName = "DataFiles";
         public const string DataFolderAddonsName = "DataFileAddons";
@@ -38,13 +39,13 @@ namespace MathEngine
         /// The relative forms below are what the loaders actually read, so they resolve against
         /// whatever the current directory is at read time.
         /// </summary>
-        public const string Constants1RelativePath = DataFolderName + @"\" + ConstantsFileName;
-        public const string Constants2RelativePath = DataFolderName + @"\" + ConstantsDotNotationFileName;
-        public const string UnitsRelativePath = DataFolderName + @"\" + UnitsFileName;
-        public const string QuantityTypesRelativePath = DataFolderName + @"\" + QuantityTypesFileName;
-        public const string CustomFunctionsRelativePath = DataFolderAddonsName + @"\" + CustomFunctionsFileName;
-        public const string CustomConstantsRelativePath = DataFolderAddonsName + @"\" + CustomConstantsFileName;
-        public const string CustomUnitsRelativePath = DataFolderAddonsName + @"\" + CustomUnitsFileName;
+        public static readonly string Constants1RelativePath = Path.Combine(DataFolderName, ConstantsFileName);
+        public static readonly string Constants2RelativePath = Path.Combine(DataFolderName, ConstantsDotNotationFileName);
+        public static readonly string UnitsRelativePath = Path.Combine(DataFolderName, UnitsFileName);
+        public static readonly string QuantityTypesRelativePath = Path.Combine(DataFolderName, QuantityTypesFileName);
+        public static readonly string CustomFunctionsRelativePath = Path.Combine(DataFolderAddonsName, CustomFunctionsFileName);
+        public static readonly string CustomConstantsRelativePath = Path.Combine(DataFolderAddonsName, CustomConstantsFileName);
+        public static readonly string CustomUnitsRelativePath = Path.Combine(DataFolderAddonsName, CustomUnitsFileName);
 
         #endregion
 
@@ -295,7 +296,7 @@ namespace MathEngine
         {
             try
             {
-                var ufn = MathX.BuildUserDefinedFunction(functdef, dictionary, null);
+                var ufn = MathX.BuildUserDefinedFunction(functdef, dictionary, (ScopeList)null);
                 var tk = new CustomFunctionToken(ufn);
                 dictionary.Add(tk);
             }

@@ -133,10 +133,10 @@ namespace MathEngine
         /// UnitSystem is replaced only when sys is given; otherwise whatever UnitToken sets is
         /// kept.
         /// </summary>
-        public static UnitToken UnitToken(string name, double conversionScale, PhysicalQuantity physicalQuantity, SpecificType type, bool caseSensitive = false, System.Collections.Generic.List<UnitSystem> sys = null)
+        public static UnitToken UnitToken(string name, double conversionScale, PhysicalQuantity physicalQuantity, SpecificType type = SpecificType.Unit, bool repeatable = false, System.Collections.Generic.List<UnitSystem> unitSystem = null)
         {
-            UnitToken unitToken = new UnitToken(name, physicalQuantity, conversionScale, type, caseSensitive);
-            if (sys != null) { unitToken.Unit.UnitSystem = sys; }
+            UnitToken unitToken = new UnitToken(name, physicalQuantity, conversionScale, type, repeatable);
+            if (unitSystem != null) { unitToken.Unit.UnitSystem = unitSystem; }
             return unitToken;
         }
         /// <summary>
@@ -170,6 +170,10 @@ namespace MathEngine
             Unit unitTest2 = (Unit)unit.DeepClone();
             QunitLiteralToken payload = new QunitLiteralToken(new Qunit(value, unitTest2)) { Packaged = Packaged.Constant };
             return new ConstantToken(name, payload, caseSensitive, false, false);
+        }
+        public static ConstantToken ConstantToken(string name, string value, Unit unit = null)
+        {
+            return unit == null ? ConstantToken(name, (Number)value) : ConstantToken(name, (Number)value, unit);
         }
         public static NumberBaseToken NumberBaseToken(string name, int numberBase)
         {

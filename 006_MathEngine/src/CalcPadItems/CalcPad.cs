@@ -1,13 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using MathEngine.EngineObject;
 using MathEngine.CalcPadItems;
 using MathEngine.Tools;
-using MathEngine.Units;
-using MathEngine.MathInfo;
 using MathEngine.Tokens.ScopeTokens;
-using MathEngine.Units.Characteristic;
 using MathEngine.TokenDataStructures;
 using MathEngine.UnitModule;
 

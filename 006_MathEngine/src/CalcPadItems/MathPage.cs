@@ -6,7 +6,6 @@ using MathEngine.MCalc;
 using System.Text.RegularExpressions;
 using MathEngine.TokenDataStructures;
 using MathEngine.DataTypes;
-using MathEngine.Graphing;
 using MathEngine.Tools;
 using MathEngine.Tokens;
 using MathEngine.Tokens.LiteralTokens;
@@ -515,7 +514,7 @@ namespace MathEngine.CalcPadItems
                     // non-numeric results, fails both comparisons.
                     if (decimalValue >= 1000 || decimalValue <= -1000)
                     {
-                        formattedOutput = formattedOutput.AddCommas();
+                        formattedOutput = FormatTool.AddCommas(formattedOutput);
                     }
                 }
 

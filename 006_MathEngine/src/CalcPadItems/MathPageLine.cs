@@ -1,8 +1,5 @@
-using MathEngine.EngineObject;
 using MathEngine.Tokens;
 using MathEngine.TokenDataStructures;
-using MathEngine.Units;
-using MathEngine.Units.Characteristic;
 using System;
 
 namespace MathEngine.CalcPadItems

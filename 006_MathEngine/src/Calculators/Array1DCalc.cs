@@ -1,4 +1,3 @@
-using static MathEngine.Calculators.MathCalcHelpers;
 
 namespace MathEngine.Calculators {
     public class Array1DCalc {

@@ -1,4 +1,3 @@
-using static MathEngine.Calculators.MathCalcHelpers;
 using System;
 using System.Linq;
 

@@ -6,7 +6,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class ChangeNumberBase : Function
     {
-        public ChangeNumberBase() : base(14, ParamAmount.Unary, ReturnType.Number, FunctionName.Undefined)
+        public ChangeNumberBase() : base(14, ParamAmount.Binary, ReturnType.Number, FunctionName.Undefined)
         {
         }
 

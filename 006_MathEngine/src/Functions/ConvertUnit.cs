@@ -8,7 +8,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class ConvertUnit : Function
     {
-        public ConvertUnit() : base(14, ParamAmount.Unary, ReturnType.Number, FunctionName.Undefined)
+        public ConvertUnit() : base(14, ParamAmount.Binary, ReturnType.Number, FunctionName.Undefined)
         {
         }
 

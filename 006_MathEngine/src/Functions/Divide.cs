@@ -273,6 +273,18 @@ namespace MathEngine.Functions
             return a / b;
         }
 
+        public static Qunit Proc(Number a, Unit b)
+        {
+            // 5 / s is 5 of the inverted unit.
+            return new Qunit(a, Unit.Invert(b));
+        }
+
+        public static Qunit Proc(Unit a, Number b)
+        {
+            // m / 2 is one half of the unit.
+            return new Qunit(1.0 / (double)b, a);
+        }
+
 
         public static PhysicalQuantity Proc(PhysicalQuantity a, PhysicalQuantity b)
         {

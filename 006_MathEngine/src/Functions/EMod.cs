@@ -11,6 +11,23 @@ namespace MathEngine.Functions
 			: base(6, ParamAmount._2, ReturnType.Number, FunctionName._ULTIMATEFMOD)
 		{ }
 
+		// ******** Number Methods ******** //
+		#region INumberBinaryFunction
+		public Number Process(Number a, Number b) => (Number) Emod(a, b);
+
+		public Number Process(Number a, Percent b) => (Number) Emod(a, b);
+
+		public Qunit Process(Number a, Qunit b) => new Qunit(Emod(a, b.Value), b.Unit);
+		#endregion
+
+		/// <summary>
+		/// Euclidean modulo: the result is never negative, whatever the signs; (-7, 3) and (-7, -3) give 2.
+		/// </summary>
+		public static double Emod(double a, double b)
+		{
+			return a - (Math.Abs(b) * Math.Floor(a / Math.Abs(b)));
+		}
+
 		/// <summary>
 		/// Shift-and-subtract long division that returns only the remainder. For a = 13 and b = 3,
 		/// the divisor doubles to 24 with mask = 3; subtracting 12 leaves 1, which is the result.

@@ -1,7 +1,5 @@
 using MathEngine.DataTypes;
-using MathEngine.Tokens.IntermediateTokens;
 using MathEngine.Tokens.LiteralTokens;
-using MathEngine.Units.Characteristic;
 using System;
 
 namespace MathEngine.Functions

@@ -6,7 +6,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class NCR : Function, INumberOnlyBinaryFunction
     {
-        public NCR() : base(Function.ParamAmount.Unary)
+        public NCR() : base(ParamAmount.Binary)
         {
         }
 

@@ -16,6 +16,8 @@ namespace MathEngine.Functions
 		#region INumberBinaryFunction
 		public Number Process(Number a, Number b) => Proc(a, b);
 
+		public Number Process(Number a, Percent b) => (Number) Nfmod(a, b);
+
 		public Qunit Process(Number a, Qunit b) => Proc(a, b);
 		#endregion
 
@@ -23,6 +25,8 @@ namespace MathEngine.Functions
 		// ******** Qunit Methods ******** //
 		#region IQunitBinaryFunction
 		public Qunit Process(Qunit a, Number b) => Proc(a, b);
+
+		public Qunit Process(Qunit a, Percent b) => new Qunit(Nfmod(a.Value, b), a.Unit);
 
 		public Qunit Process(Qunit a, Qunit b) => Proc(a, b);
 		#endregion

@@ -6,7 +6,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class NPR : Function, INumberOnlyBinaryFunction
     {
-        public NPR() : base(Function.ParamAmount.Unary)
+        public NPR() : base(ParamAmount.Binary)
         {
         }
 

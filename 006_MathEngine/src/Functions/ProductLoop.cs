@@ -9,6 +9,6 @@ namespace MathEngine.Functions
         /// Name of the loop index variable for the product.
         /// </summary>
         public const string IndexName = "i";
-        public ProductLoop() : base(Function.ParamAmount.Binary) { }
+        public ProductLoop() : base(ParamAmount.Binary) { }
     }
 }

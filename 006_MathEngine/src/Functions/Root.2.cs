@@ -6,7 +6,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class Root7 : Function, INumberUnaryFunction, IQunitUnaryFunction
     {
-        public Root7() : base(1, Function.ParamAmount.Zero, Function.ReturnType.Number, Function.FunctionName.Undefined)
+        public Root7() : base(1, ParamAmount.Zero, ReturnType.Number, FunctionName.Undefined)
         {
         }
 
@@ -56,7 +56,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class Root6 : Function, INumberUnaryFunction, IQunitUnaryFunction
     {
-        public Root6() : base(1, Function.ParamAmount.Zero, Function.ReturnType.Number, Function.FunctionName.Undefined)
+        public Root6() : base(1, ParamAmount.Zero, ReturnType.Number, FunctionName.Undefined)
         {
         }
 
@@ -102,7 +102,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class IsOdd : Function
     {
-        public IsOdd() : base(1, Function.ParamAmount.Zero, Function.ReturnType.Number, Function.FunctionName.Undefined)
+        public IsOdd() : base(1, ParamAmount.Zero, ReturnType.Number, FunctionName.Undefined)
         {
         }
 

@@ -67,8 +67,8 @@ namespace MathEngine.Functions
         case (RoundType.RoundingErrorFix):
           return FixRoundingError(n, decimalPlaces);
         default:
-          // Any round type without a branch here, including RoundType.Round used as a default
-          // elsewhere, lands in this throw.
+          // Any round type without a branch here lands in this throw; RoundType.Round is
+          // Standard.
           throw new NotImplementedException(string.Format("Round type {0} is not supported.", type));
       }
     }

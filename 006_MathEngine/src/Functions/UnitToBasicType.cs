@@ -10,8 +10,8 @@ namespace MathEngine.Functions
     [Serializable]
     public class UnitFromQuantityType : Function, IPhysicalQuantityUnaryFunction
     {
-        public UnitFromQuantityType() : base(14, Function.ParamAmount.Zero, Function.ReturnType.Unit,
-            Function.FunctionName.Undefined)
+        public UnitFromQuantityType() : base(14, ParamAmount.Zero, ReturnType.Unit,
+            FunctionName.Undefined)
         {
         }
 
@@ -36,8 +36,8 @@ namespace MathEngine.Functions
     [Serializable]
     public class QuantityTypeFromUnit : Function, IUnitUnaryFunction
     {
-        public QuantityTypeFromUnit() : base(14, Function.ParamAmount.Zero, Function.ReturnType.PhysicalQuantity,
-            Function.FunctionName.Undefined)
+        public QuantityTypeFromUnit() : base(14, ParamAmount.Zero, ReturnType.PhysicalQuantity,
+            FunctionName.Undefined)
         {
         }
 
@@ -75,7 +75,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class WhatIs : Function
     {
-        public WhatIs() : base(14, Function.ParamAmount.Zero, Function.ReturnType.Number, Function.FunctionName.WhatIs)
+        public WhatIs() : base(14, ParamAmount.Zero, ReturnType.Number, FunctionName.WhatIs)
         {
         }
 

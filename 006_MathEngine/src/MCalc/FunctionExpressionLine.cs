@@ -2,7 +2,6 @@ using MathEngine.DataTypes;
 using MathEngine.Tokens;
 using MathEngine.Tokens.ScopeTokens;
 using MathEngine.TokenDataStructures;
-using MathEngine.Units.Characteristic;
 
 namespace MathEngine.MCalc
 {

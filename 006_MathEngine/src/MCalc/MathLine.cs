@@ -1,6 +1,5 @@
 using MathEngine.TokenDataStructures;
 using MathEngine.Tools;
-using MathEngine.Units.Characteristic;
 using System;
 
 namespace MathEngine.MCalc

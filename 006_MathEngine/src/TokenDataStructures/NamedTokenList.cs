@@ -2,14 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using MathEngine.TokenHelpers;
 using MathEngine.Tokens;
 using MathEngine.Tokens.LiteralTokens;
-using MathEngine.Tokens.ModifierTokens;
-using MathEngine.Tokens.OperatorTokens;
-using MathEngine.Tokens.ReferenceTokens;
 using MathEngine.Tokens.ScopeTokens;
-using MathEngine.TokenHelpers.Simplify;
 using MathEngine.Tokens.DictionaryTokens;
 
 namespace MathEngine.TokenDataStructures

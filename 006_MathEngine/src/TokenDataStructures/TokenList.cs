@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using MathEngine.Tokens;
 using MathEngine.Tokens.LiteralTokens;
 using MathEngine.Tokens.ScopeTokens;
-using MathEngine.Hosting;
 
 namespace MathEngine.TokenDataStructures
 {

@@ -1,4 +1,3 @@
-using MathEngine.Structs.Misc;
 using System.Windows.Media;
 using System.Windows.Shapes;
 

@@ -1,6 +1,5 @@
 using MathEngine.CustomExceptions;
 using MathEngine.DataTypes;
-using MathEngine.Mathematics.WordProblems.UnitDimensionSolver;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;

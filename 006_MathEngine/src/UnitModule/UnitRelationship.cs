@@ -14,6 +14,7 @@ namespace MathEngine.UnitModule
         /// direction.
         /// </summary>
         MassAndEnergy = 2,    // 与c联系的质量
-        EnergyAndMass = 3
+        EnergyAndMass = 3,
+        SameQty = Same,
     }
 }

@@ -1,4 +1,3 @@
-using MathEngine.DataTypes.Units;
 
 namespace MathEngine.DataTypes.Variables {
     /// <summary>

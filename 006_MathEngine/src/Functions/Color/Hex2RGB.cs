@@ -1,6 +1,5 @@
 using System;
 using MathEngine.Tools;
-using MathEngine.Tools.HexTool;
 
 namespace MathEngine.Functions.Color
 {

@@ -1,5 +1,4 @@
 using System;
-using MathEngine.Tools.Checks;
 
 namespace MathEngine.Functions.DateTime
 {

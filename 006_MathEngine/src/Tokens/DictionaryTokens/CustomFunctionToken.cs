@@ -13,7 +13,7 @@ namespace MathEngine.Tokens.DictionaryTokens
         public FunctionUserDefined Function;
 
         public CustomFunctionToken(FunctionUserDefined function)
-              : base(function.Name, MajorType.Function, MinorType.Custom, SpecificType.UserDefinedFunction, caseSensitive: true)
+              : base(function.Name, MajorType.Function, MinorType.Custom, SpecificType.CustomFunction, caseSensitive: true)
         {
             this.Function = function;
         }

@@ -35,7 +35,7 @@ namespace MathEngine.Tokens.DictionaryTokens
         /// <summary>
         /// Full Constructor
         /// </summary>
-        public FunctionToken(string name, MinorType minor, SpecificType type, Function function, FunctSyntax syntax, bool caseSensitive = false) : base(name, caseSensitive)
+        public FunctionToken(string name, MinorType minor, SpecificType type, Function function, FunctSyntax syntax = FunctSyntax.FunctionNotation, bool caseSensitive = false) : base(name, caseSensitive)
         {
             this.TypeMajor = MajorType.Function;
             this.TypeMinor = minor;

@@ -11,7 +11,7 @@ namespace MathEngine.Tokens.DictionaryTokens
     {
         public Unit Unit;
         
-        public UnitToken(Unit unit, SpecificType type) 
+        public UnitToken(Unit unit, SpecificType type = SpecificType.Unit) 
             : base(unit.Name, MajorType.Unit, MinorType.Unit, type, unit.CaseSensitive)
         {
             this.Unit = unit;

@@ -1,0 +1,125 @@
+using System;
+using System.IO;
+using System.Linq;
+using MathEngine;
+using MathEngine.CalcPadItems;
+using MathEngine.Calculators.FindEquationRoots;
+using Xunit;
+
+namespace MathPad.Tests
+{
+    public class MathEngineTests
+    {
+        [Fact]
+        public void ArithmeticKeepsPrecedenceAndRightAssociativePowers()
+        {
+            Assert.Equal("14", Engine.Result("2+3*4"));
+            Assert.Equal("512", Engine.Result("2^3^2"));
+        }
+
+        [Fact]
+        public void FunctionsOfOneAndTwoArguments()
+        {
+            Assert.Equal("4", Engine.Result("sqrt(16)"));
+            Assert.Equal("2", Engine.Result("root6(64)"));
+            Assert.Equal("10", Engine.Result("ncr(5,2)"));
+            Assert.Equal("20", Engine.Result("npr(5,2)"));
+        }
+
+        [Fact]
+        public void PercentOfIsAPercentageNotAModulo()
+        {
+            Assert.Equal("10", Engine.Result("20% of 50"));
+            Assert.Equal("$40.8", Engine.Result("$34 + 20%"));
+        }
+
+        [Fact]
+        public void ModuloIsFloored()
+        {
+            Assert.Equal("2", Engine.Result("-7 mod 3"));
+        }
+
+        [Fact]
+        public void VectorsAddComponentwise()
+        {
+            Assert.Equal("<5,7,9>", Engine.Result("<1,2,3>+<4,5,6>"));
+            Assert.Equal("<2,4,6>", Engine.Result("2*<1,2,3>"));
+        }
+
+        [Fact]
+        public void UnitsFromTheDataFilesConvert()
+        {
+            Assert.Equal("5000 m", Engine.Result("5 km to m"));
+            Assert.Equal("212 Fahrenheit", Engine.Result("100 Celsius to Fahrenheit"));
+            Assert.Equal("10 pints", Engine.Result("1 gallon + 4 cups in pints"));
+        }
+
+        [Fact]
+        public void ConstantsFromTheDataFiles()
+        {
+            Assert.Equal("299792458 meter per second", Engine.Result("speed of light"));
+            Assert.Equal("9.80665 meter per second squared", Engine.Result("Earth.Gravity"));
+        }
+
+        [Fact]
+        public void NumberBaseConversion()
+        {
+            Assert.Equal("1010 bin", Engine.Result("10 in bin"));
+        }
+
+        [Fact]
+        public void VariablesOfThePageAreInScope()
+        {
+            var page = new MathPage(Engine.Dictionary);
+            Engine.Eval("x = 5", page);
+            Assert.Equal("15", Engine.Eval("3x", page).Result);
+        }
+
+        [Fact]
+        public void SummationAndProductLoopLines()
+        {
+            Assert.Equal("10100", MathX.EvalSummationAndReturnMathLine("summation(2i,1,100)", Engine.Dictionary).Result);
+            Assert.Equal("120", MathX.EvalProductLoopAndReturnMathLine("productloop(i,1,5)", Engine.Dictionary).ToString());
+        }
+
+        [Fact]
+        public void LoopLineGivesGraphPoints()
+        {
+            var points = MathX.EvalLoopForGraphing("loop(x,x^2,0,5,1)", Engine.Dictionary);
+            // The end of a loop line is exclusive.
+            Assert.Equal(new[] { 0d, 1, 2, 3, 4 }, points.Select(p => p.X));
+            Assert.Equal(new[] { 0d, 1, 4, 9, 16 }, points.Select(p => p.Y));
+        }
+
+        [Fact]
+        public void EquationRootByBisection()
+        {
+            var steps = new FindEquationRootMethod().Bisection(0, 2, "x^2-2");
+            Assert.Equal(Math.Sqrt(2), steps.Last().m, 0.01);
+        }
+
+        [Fact]
+        public void CustomFunctionFromTheAddonsFile()
+        {
+            string path = Path.Combine("DataFileAddons", "custom_functions.txt");
+            string saved = File.ReadAllText(path);
+            try
+            {
+                File.WriteAllText(path, "sq(x)=x^2+1");
+                var dictionary = Engine.Load();
+                Assert.Equal("22", Engine.Eval("sq(2)+sq(4)", null, dictionary).Result);
+            }
+            finally
+            {
+                File.WriteAllText(path, saved);
+            }
+        }
+
+        [Fact]
+        public void UnreadableExpressionIsABadLineNotACrash()
+        {
+            var line = Engine.Eval("#$%^&");
+            Assert.Equal(MathLineType.Bad, line.Type);
+        }
+    }
+}
