@@ -373,27 +373,27 @@ namespace ColorCalculator
 
         private void ColorHexDotCom_Click(object sender, RoutedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.color-hex.com/color-names.html");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.color-hex.com/color-names.html") { UseShellExecute = true });
         }
 
         private void RapidTablesDotCom_Click(object sender, RoutedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.rapidtables.com/web/color/RGB_Color.htm");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.rapidtables.com/web/color/RGB_Color.htm") { UseShellExecute = true });
         }
 
         private void WikiwandDotCom_Click(object sender, RoutedEventArgs e)
         {
-            System.Diagnostics.Process.Start("https://www.wikiwand.com/en/Web_colors");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("https://www.wikiwand.com/en/Web_colors") { UseShellExecute = true });
         }
 
         private void ColorHexaDotCom_Click(object sender, RoutedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.colorhexa.com");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.colorhexa.com") { UseShellExecute = true });
         }
 
         private void ComputerHopeDotCom_Click(object sender, RoutedEventArgs e)
         {
-            System.Diagnostics.Process.Start("http://www.computerhope.com/htmcolor.htm");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("http://www.computerhope.com/htmcolor.htm") { UseShellExecute = true });
         }
     }
 }

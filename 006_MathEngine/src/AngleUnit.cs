@@ -65,7 +65,8 @@ namespace MathEngine
     public enum EvalMode : byte
     {
         Standard,
-        Graphing
+        Graphing,
+        Precision = Graphing,
     }
     public enum FunctSyntax : byte
     {
@@ -361,7 +362,9 @@ namespace MathEngine
         Setting,
         Comment,
         Empty,
-        Bad
+        Bad,
+        BigData = LoopExpression,
+        Data = Expression,
     }
     public enum MetricPrefix : byte
     {
@@ -505,13 +508,22 @@ namespace MathEngine
     {
         Sequence,
         Random,
-        Black
+        Black,
+        Same,
+        ByTraceSequence = Sequence,
+        SameColor = Black,
+        NoDraw = Same,
+        RedGreen = Sequence,
+        ViolentBlack = Black,
     }
     public enum PlotStyle : byte
     {
         Points,
         Lines,
-        Both
+        Both,
+        Line = Lines,
+        Continuous = Lines,
+        Discrete = Points,
     }
     /// <summary>
     /// Members follow declaration order, so moving one changes its numeric value.
@@ -836,6 +848,7 @@ namespace MathEngine
         nor = Nor,
         nand = Nand,
         not = Not,
+        Vector2DToken = Vector2D,
     }
     /// <summary>
     /// Converting between these units needs an offset as well as a factor, which is the

@@ -30,7 +30,7 @@ namespace SineWaveCalculator
             GraphSettings.PointSize = 2;
             MyGraphModel = new GraphModel(MyCanvas.ActualWidth, MyCanvas.ActualHeight,
                 70, 2, 2);
-            MyGraphModel.ChangeAxisLayout(AxisLayoutX.LeftMost, AxisLayoutY.Bottom);
+            MyGraphModel.ChangeAxisLayout(AxisLayoutX.BottomAlign, AxisLayoutY.LeftAlign);
             CGC = new CanvasGraphingClass(MyCanvas, MyCanvasBackground, MyGraphModel);
             CGC.DrawBackground();
             // CGC must already be assigned; the TextChanged events fired while InitializeComponent

@@ -89,6 +89,10 @@ namespace MathPad.Tests
             // The end of a loop line is exclusive.
             Assert.Equal(new[] { 0d, 1, 2, 3, 4 }, points.Select(p => p.X));
             Assert.Equal(new[] { 0d, 1, 4, 9, 16 }, points.Select(p => p.Y));
+
+            // GraphPad's example page line.
+            points = MathX.EvalLoopForGraphing("loop(x,sec(x),0,100,+0.1)", Engine.Dictionary);
+            Assert.Equal(1 / Math.Cos(0.5), points[5].Y, 6);
         }
 
         [Fact]

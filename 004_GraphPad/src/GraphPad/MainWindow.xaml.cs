@@ -19,7 +19,7 @@ namespace GraphPad
     {
         private int PageNumber = 0;
 
-        private MathPad MyMathPad = new MathPad();
+        private CalcPad MyMathPad = new CalcPad();
         private TextBox CurrentTextBox;
         private TextBox CurrentOutputBox;
 

@@ -81,6 +81,20 @@ namespace MathEngine.Tools
         public const string WhiteSmoke = "f5f5f5";
         public const string SlateGray2 = "b9d3ee";
 
+        // Web colours
+        public const string Olive = "808000";
+        public const string Teal = "008080";
+        public const string Navy = "000080";
+        public const string Coral = "ff7f50";
+        public const string Crimson = "dc143c";
+        public const string Indigo = "4b0082";
+        public const string Khaki = "f0e68c";
+        public const string Salmon = "fa8072";
+        public const string Tomato = "ff6347";
+        public const string Plum = "dda0dd";
+        public const string Tan = "d2b48c";
+        public const string Chocolate = "d2691e";
+
         public static string GetColorHex(string name)
         {
             // Added before the lookup and removed again at the end when nothing matched, so only
@@ -145,6 +159,23 @@ namespace MathEngine.Tools
                 case "officialgrey": return OfficialGrey;
                 case "officialorange": return OfficialOrange;
                 case "officialpink": return OfficialPink;
+                // Web colours
+                case "lime": return Green;
+                case "magenta": case "fuchsia": return Magenta;
+                case "aqua": return Cyan;
+                case "ivory": return Ivory1;
+                case "olive": return Olive;
+                case "teal": return Teal;
+                case "navy": return Navy;
+                case "coral": return Coral;
+                case "crimson": return Crimson;
+                case "indigo": return Indigo;
+                case "khaki": return Khaki;
+                case "salmon": return Salmon;
+                case "tomato": return Tomato;
+                case "plum": return Plum;
+                case "tan": return Tan;
+                case "chocolate": return Chocolate;
                     #endregion
             }
             // Removes the entry added on the way in; an unknown name returns null.
