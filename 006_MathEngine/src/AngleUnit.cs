@@ -15,7 +15,12 @@ namespace MathEngine
         Degree,
         Gradian,
         Revolution,
-        PiRadians
+        PiRadians,
+        Radians = Radian,
+        Degrees = Degree,
+        Grads = Gradian,
+        Turns = Revolution,
+        Pi = PiRadians,
     }
     public enum Associativity
     {
@@ -351,7 +356,10 @@ namespace MathEngine
         Other,
         Null,
         Whitespace,
-        NumberWord
+        NumberWord,
+        VARIABLE,
+        SYSTEM_CONSTANT,
+        LIST,
     }
     public enum MathLineType : byte
     {
@@ -424,6 +432,15 @@ namespace MathEngine
         Percent,
         Unknown,
         Custom,
+        Commands,
+        Favorites,
+        Modes,
+        Statistics,
+        QMath,
+        CurrencyConversion,
+        UnitConversion,
+        Error,
+        Warning,
         Infix = BinaryOperator,
         Function = FunctionNotation,
         Suffix = UnaryOperatorRight,
@@ -432,6 +449,8 @@ namespace MathEngine
         StructOpen = Bracket,
         nullValue = Null,
         Equal = Assignment,
+        UserVariable = Variable,
+        ConstantString = Constant,
     }
     public enum NodeType : byte
     {
@@ -710,7 +729,8 @@ namespace MathEngine
     {
         Off,//No Rounding
         Round,
-        Chop
+        Chop,
+        None = Off,
     }
     public enum RoundType : byte
     {
@@ -820,6 +840,14 @@ namespace MathEngine
         Decor,
         Unknown,
         Ignore,
+        STATIC_VARIABLE,
+        UNDEFINED_WORD,
+        FUNCTION_NAME,
+        HEXADECIMAL,
+        BINARY_NONDECIMAL,
+        OCTAL_NONDECIMAL,
+        WIDTH,
+        NON_MATH,
         EqualSign = Equal_Assignment,
         ExponentOperator = Exponentiation,
         NegationOperator = Negation,
@@ -849,6 +877,19 @@ namespace MathEngine
         nand = Nand,
         not = Not,
         Vector2DToken = Vector2D,
+        COMMENT = Comment,
+        STRING = String,
+        BOOLEAN = Bool,
+        LOGICAL_OPERATOR_NOT = Not,
+        LOGICAL_OPERATOR_AND = And,
+        LOGICAL_OPERATOR_OR = Or,
+        LOGICAL_OPERATOR_XOR = Xor,
+        LOGICAL_OPERATOR_NOR = Nor,
+        IMPLIED_PRODUCT = ImplicitMultiplication,
+        NumberLiteral = Number,
+        QunitLiteral = Qunit,
+        FunctionDefinition = UserDefinedFunction,
+        PREV = Answer,
     }
     /// <summary>
     /// Converting between these units needs an offset as well as a factor, which is the

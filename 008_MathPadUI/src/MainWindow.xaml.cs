@@ -17,6 +17,7 @@ using CodeBoxControl.Decorations;
 using System.Windows.Threading;
 using System.Diagnostics;
 using System.Windows.Automation.Peers;
+using CustomData = MathPadUI.GUI.CustomData;
 
 namespace MathPadUI
 {

@@ -6,7 +6,9 @@ namespace MathEngine.Eval
     public enum ScopeDirection : byte
     {
         Upward,
-        Downward
+        Downward,
+        Upwards = Upward,
+        Downwards = Downward,
     }
 
 }

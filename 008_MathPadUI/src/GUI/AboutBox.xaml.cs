@@ -1,0 +1,13 @@
+using System.Windows;
+
+namespace MathPadUI.GUI
+{
+    public partial class AboutBox : Window
+    {
+        public AboutBox()
+        {
+            InitializeComponent();
+            VersionText.Text = "Version " + typeof(AboutBox).Assembly.GetName().Version;
+        }
+    }
+}
