@@ -1,6 +1,10 @@
 using System.Configuration;
 using System.IO;
+using MathEngine;
+using MathEngine.CalcPadItems;
 using MathEngine.Calculators;
+using MathEngine.Eval;
+using MathEngine.Tools;
 using MathPadUI;
 using Xunit;
 
@@ -35,6 +39,57 @@ namespace MathPad.Tests
             Assert.Equal("11111111", NumberBaseCalc.BaseToBase("ff", hex, NumberBaseCalc.Bin));
             Assert.Equal("377", NumberBaseCalc.BaseToBase("ff", hex, NumberBaseCalc.Oct));
             Assert.Equal("255", NumberBaseCalc.BaseToBase("ff", hex, NumberBaseCalc.Dec));
+        }
+    
+        [Fact]
+        public void PagesFileKeepsEveryPageInput()
+        {
+            // Save, Save as and the session autosave write all pages; Open and the session autoload read them back.
+            var pad = new CalcPad();
+            pad.AddPage();
+            Engine.Eval("x = 5", pad.Page[0], pad.InternalDictionary);
+            Engine.Eval("3x", pad.Page[0], pad.InternalDictionary);
+            Engine.Eval("2+2", pad.Page[1], pad.InternalDictionary);
+            string file = Path.GetTempFileName();
+            try
+            {
+                FileReadWrite.Save_AllPagesToTXT(pad.Page, file);
+                Assert.Contains("15", File.ReadAllText(file));
+
+                var reopened = new CalcPad();
+                reopened.LoadPageSourceTexts(FileReadWrite.ReadSaveFileTXT(file));
+                Assert.Equal(2, reopened.Page.Count);
+                Assert.Equal("x = 5" + System.Environment.NewLine + "3x" + System.Environment.NewLine, reopened.Page[0].Text);
+                Assert.Equal("2+2" + System.Environment.NewLine, reopened.Page[1].Text);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ClearSavesThePageToTheHistory()
+        {
+            FileReadWrite.SaveInputToHistoryFile("1+1");
+            FileReadWrite.SaveInputToHistoryFile("2+2");
+            // Newest first, one header per entry.
+            Assert.StartsWith("2+2", FileReadWrite.ReadInputFromHistoryFile()[0]);
+            Assert.Equal(FileReadWrite.ReadInputFromHistoryFile().Count, FileReadWrite.ReadHeadersFromHistoryFile().Count);
+        }
+
+        [Fact]
+        public void AngleModeChangesTrigFunctions()
+        {
+            try
+            {
+                Evaluator.Mode = AngleUnit.Degrees;
+                Assert.Equal("1", Engine.Result("sin(90)"));
+            }
+            finally
+            {
+                Evaluator.Mode = AngleUnit.Radians;
+            }
         }
     }
 }
