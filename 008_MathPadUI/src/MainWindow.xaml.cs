@@ -692,7 +692,7 @@ namespace MathPadUI
 
                 if (e.Key == Key.D) { DuplicateLineCursorIsOn(); return; }
                 if (e.Key == Key.E) { EncloseLineWithBrackets(); return; }
-                if (e.Key == Key.F) { OpenFile(null, true); return; }
+                if (e.Key == Key.F) { OpenPagesFileDialog(); return; }
                 if (e.Key == Key.H) { Documentation(); return; }
                 if (e.Key == Key.I) { MathDictionaryManager(); return; }
                 if (e.Key == Key.K) { KeyboardShortcutsHelp(); return; }
@@ -957,16 +957,16 @@ namespace MathPadUI
 
         private void ConstantsFile_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(TextLoader.Constants1AbsolutePath);
+            Process.Start(new ProcessStartInfo(TextLoader.Constants1AbsolutePath) { UseShellExecute = true });
         }
         private void ConstantsFile2_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(TextLoader.Constants2AbsolutePath);
+            Process.Start(new ProcessStartInfo(TextLoader.Constants2AbsolutePath) { UseShellExecute = true });
         }
 
         private void UnitsFile_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start(TextLoader.UnitsAbsolutePath);
+            Process.Start(new ProcessStartInfo(TextLoader.UnitsAbsolutePath) { UseShellExecute = true });
         }
 
         // help methods
@@ -977,12 +977,12 @@ namespace MathPadUI
 
         private void Contact_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start("http://obmenia.example");
+            Process.Start(new ProcessStartInfo("http://obmenia.example") { UseShellExecute = true });
         }
 
         private void Donate_Click(object sender, RoutedEventArgs e)
         {
-            Process.Start("http://obmenia.example/donate.html");
+            Process.Start(new ProcessStartInfo("http://obmenia.example/donate.html") { UseShellExecute = true });
         }
 
         private void KeyboardShortcuts_Click(object sender, RoutedEventArgs e)
@@ -992,7 +992,7 @@ namespace MathPadUI
 
         private void Documentation()
         {
-            Process.Start(System.IO.Directory.GetCurrentDirectory() + @"\docs\index.html");
+            Process.Start(new ProcessStartInfo(System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "docs", "index.html")) { UseShellExecute = true });
         }
 
         private void KeyboardShortcutsHelp()

@@ -103,20 +103,47 @@ namespace MathPad.Tests
         }
 
         [Fact]
-        public void CustomFunctionFromTheAddonsFile()
+        public void CustomDataFilesAreReadAfterAReload()
         {
-            string path = Path.Combine("DataFileAddons", "custom_functions.txt");
-            string saved = File.ReadAllText(path);
+            // Each line as the custom data editors append it: a new line, then name,value,quantity (spaces dropped).
+            var files = new[] { ("custom_functions.txt", "sq(x)=x^2+1"), ("custom_constants.txt", "charge2,3,ElectricCharge"),
+                                ("custom_units.txt", "furlong,201.168,Length") };
+            var saved = files.Select(f => File.ReadAllText(Path.Combine("DataFileAddons", f.Item1))).ToArray();
             try
             {
-                File.WriteAllText(path, "sq(x)=x^2+1");
-                var dictionary = Engine.Load();
-                Assert.Equal("22", Engine.Eval("sq(2)+sq(4)", null, dictionary).Result);
+                var pad = new CalcPad();
+                foreach (var (name, line) in files)
+                    File.AppendAllText(Path.Combine("DataFileAddons", name), Environment.NewLine + line);
+                pad.ReloadDictionary();
+                Assert.Equal("22", Engine.Eval("sq(2)+sq(4)", null, pad.InternalDictionary).Result);
+                Assert.Equal("3 coulomb", Engine.Eval("charge2", null, pad.InternalDictionary).Result);
+                Assert.Equal("402.336 m", Engine.Eval("2 furlong to m", null, pad.InternalDictionary).Result);
             }
             finally
             {
-                File.WriteAllText(path, saved);
+                for (int i = 0; i < files.Length; i++)
+                    File.WriteAllText(Path.Combine("DataFileAddons", files[i].Item1), saved[i]);
             }
+        }
+
+        [Fact]
+        public void ExampleLinesFindTheirUnitsAndConstants()
+        {
+            // Lines of MathPadUI's Examples view that name units and constants of the data files.
+            foreach (var line in new[] { "meter to foot", "pound in oz", "8 megabytes to bits", "5 meters + foot + 5 inches",
+                                         "sin(1 degree)", "speed of light in mph", "Earth.Circumference in inches to words",
+                                         "Moon.AverageDistanceFromEarth", "years in seconds", "8 nanometers" })
+                Assert.NotEqual(MathLineType.Bad, Engine.Eval(line).Type);
+            Assert.Equal("16 oz", Engine.Result("pound in oz"));
+            Assert.StartsWith("1753.83", Engine.Result("180 pounds to megatons (tnt) in words"));
+            Assert.StartsWith("99936305732", Engine.Result("15 megatons (tnt) in twinkies"));
+        }
+
+        [Fact]
+        public void DictionarySearchFindsEntriesByPrefix()
+        {
+            // The Math Dictionary Manager's search box.
+            Assert.Contains(Engine.Dictionary.Search("speed of"), token => token.Key == "speed of light");
         }
 
         [Fact]

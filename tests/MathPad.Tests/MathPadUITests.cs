@@ -5,6 +5,7 @@ using MathEngine.CalcPadItems;
 using MathEngine.Calculators;
 using MathEngine.Eval;
 using MathEngine.Tools;
+using MathPadUI.Code;
 using MathPadUI;
 using Xunit;
 
@@ -13,22 +14,31 @@ namespace MathPad.Tests
     public class MathPadUITests
     {
         [Fact]
-        public void PortableSettingsAreKeptBesideTheProgramAndReset()
+        public void SettingsAreKeptAcrossRunsAndReset()
         {
-            // As MainWindow applies it, then as a later run reads the same file.
-            PortableSettingsProvider.ApplyProvider(new ApplicationSettingsBase[] { View.Default });
-            View.Default.FontSize = 22;
-            View.Default.RoundMode = "Round";
-            View.Default.Save();
+            // As MainWindow applies the provider and SettingsHQ loads, saves and resets.
+            var groups = new ApplicationSettingsBase[] { MathPadUI.Properties.Settings.Default, MathPadUI.Math.Default, View.Default, Other.Default };
+            foreach (var group in groups)
+                PortableSettingsProvider.ApplyProvider(new[] { group });
+            var settings = new SettingsHQ();
+            settings.LoadSettings();
+            Assert.Equal(RoundMode.Chop, settings.View.RoundMode);
+            settings.App.FontSize = 22;
+            settings.View.RoundMode = RoundMode.Round;
+            settings.SaveSettings();
             Assert.True(File.Exists(PortableSettingsProvider.SettingsFilePath));
 
-            View.Default.Reload();
-            Assert.Equal(22, View.Default.FontSize);
-            Assert.Equal("Round", View.Default.RoundMode);
+            foreach (var group in groups)
+                group.Reload(); // the next run reads the file
+            var nextRun = new SettingsHQ();
+            nextRun.LoadSettings();
+            Assert.Equal(22, nextRun.App.FontSize);
+            Assert.Equal(RoundMode.Round, nextRun.View.RoundMode);
 
-            View.Default.Reset();
+            nextRun.ResetToDefault();
+            Assert.Equal(16, nextRun.App.FontSize);
             Assert.Equal(16, View.Default.FontSize);
-            Assert.Equal("Chop", View.Default.RoundMode);
+            Assert.Equal(RoundMode.Chop, nextRun.View.RoundMode);
         }
 
         [Fact]

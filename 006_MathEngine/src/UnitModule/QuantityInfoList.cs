@@ -10,9 +10,10 @@ namespace MathEngine.UnitModule
     {
         public QuantityInfo GetQuantityAndUnitInfo(string physical_quantity_name)
         {
-            // Underscores become spaces and case is ignored, so "electric_charge" matches
-            // "Electric Charge". The first match wins, and a null name throws.
-            foreach (var ql in this) { if (physical_quantity_name.ToLower().Replace('_', ' ') == ql.PhysicalQuantity.Name.ToLower()) { return ql; } }
+            // Underscores and spaces are dropped and case is ignored, so "electric_charge" and the
+            // custom data editors' "ElectricCharge" match "Electric Charge". The first match wins,
+            // and a null name throws.
+            foreach (var ql in this) { if (physical_quantity_name.ToLower().Replace("_", "").Replace(" ", "") == ql.PhysicalQuantity.Name.ToLower().Replace(" ", "")) { return ql; } }
             return null;
         }
         public QuantityInfo GetQuantityAndUnitInfo(UnitFingerprint fingerprint)
