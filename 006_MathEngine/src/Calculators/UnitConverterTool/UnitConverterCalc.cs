@@ -128,7 +128,7 @@ namespace MathEngine.Calculators.UnitConverterTool
 			uoms.Add(new UnitOfMeasurement("cubit (Biblical)", 0.4572));
 			uoms.Add(new UnitOfMeasurement("long cubit (Biblical)", 0.5334));
 			uoms.Add(new UnitOfMeasurement("long reed (Biblical)", 3.2004));
-			uoms.Add(new UnitOfMeasurement("span (Biblical)", 1000000000000));
+			uoms.Add(new UnitOfMeasurement("span (Biblical)", 0.2286));
 			uoms.Add(new UnitOfMeasurement("reed (Biblical)", 2.7432));
 			uoms.Add(new UnitOfMeasurement("fingerbreadth (Biblical)", 0.01905));
 			uoms.Add(new UnitOfMeasurement("handbreadth (Biblical)", 0.0762));
