@@ -117,7 +117,7 @@ namespace SineWaveCalculator
 
             AmplitudeTextBox.Text =  MySineWave.GetAmplitude().ToString();
             PhaseShiftTextBox.Text = MySineWave.GetPhaseShift().ToString();
-            PhaseAngleTextBox.Text = MySineWave.C.ToString();
+            PhaseAngleTextBox.Text = (MySineWave.B * MySineWave.C).ToString();
             PeriodTextBox.Text = MySineWave.GetPeriod().ToString();
             FrequencyTextBox.Text = MySineWave.GetFrequency().ToString();
             VerticalShiftTextBox.Text = MySineWave.D.ToString();
@@ -191,8 +191,8 @@ namespace SineWaveCalculator
         private void SetProperties(double a, double b, double c, double d)
         {
             AmplitudeTextBox.Text = Math.Abs(a).ToString();
-            PhaseShiftTextBox.Text = (-c/b) .ToString();
-            PhaseAngleTextBox.Text = c.ToString();
+            PhaseShiftTextBox.Text = (-c) .ToString();
+            PhaseAngleTextBox.Text = (b*c).ToString();
             double period = Math.PI*2/b;
             PeriodTextBox.Text = period.ToString();
             FrequencyTextBox.Text = (1/(period)).ToString();

@@ -33,6 +33,25 @@ namespace MathPad.Tests
         }
 
         [Fact]
+        public void MetricPrefixRowsExpressTheInputInThePrefixedUnit()
+        {
+            var calc = new UnitConverterCalc();
+            var rows = calc.AddMetricPrefixConversions("Length", "meter", 3);
+            Assert.Equal(0.003, rows.First(r => r.UnitName == "kilo-meter").GetResultingValueAsDouble(), 12);
+            Assert.Equal(300, rows.First(r => r.UnitName == "centi-meter").GetResultingValueAsDouble(), 9);
+            rows = calc.AddMetricPrefixConversions("Area", "meter²", 3);
+            Assert.Equal(3e-6, rows.First(r => r.UnitName == "kilo-meter²").GetResultingValueAsDouble(), 15);
+        }
+
+        [Fact]
+        public void MassFluxDensityFactorsAreMasterUnitsPerUnit()
+        {
+            var rows = new UnitConverterCalc().ConvertUnitToAllOtherUnits("Mass Flux Density", "kilogram/second meter²", 1);
+            Assert.Equal(1000, rows.First(r => r.UnitName == "gram/second meter²").GetResultingValueAsDouble(), 9);
+            Assert.Equal(3600, rows.First(r => r.UnitName == "kilogram/hour meter²").GetResultingValueAsDouble(), 6);
+        }
+
+        [Fact]
         public void PercentageCalculatorSolvesTheEmptyBox()
         {
             // "A is B % of C", B as a fraction.
@@ -66,6 +85,11 @@ namespace MathPad.Tests
             Assert.Equal(Math.PI, wave.GetPeriod(), 10);
             wave.SetFrequency(1);
             Assert.Equal(1, wave.GetPeriod(), 10);
+            // y = A sin(B(x + C)) + D is y = -3 sin(2(x + 1)): shifted by -1.
+            wave.C = 1;
+            Assert.Equal(-1, wave.GetPhaseShift());
+            wave.SetPhaseShift(0.5);
+            Assert.Equal(-0.5, wave.C);
 
             // The sine window puts the origin at the bottom left, one grid step in from each edge.
             var model = new GraphModel(700, 420, 70, 2, 2);

@@ -19,7 +19,7 @@ namespace SineWaveCalculator.Code
 
         public double GetPhaseShift()
         {
-            return -C / B;
+            return -C;
         }
 
         public double GetPeriod()
@@ -46,8 +46,8 @@ namespace SineWaveCalculator.Code
 
         public void SetPhaseShift(double phaseshift)
         {
-            // Inverse of GetPhaseShift: C = -shift × B, so GetPhaseShift returns the same shift.
-            C = phaseshift * B * -1;
+            // Inverse of GetPhaseShift: C = -shift, so GetPhaseShift returns the same shift.
+            C = phaseshift * -1;
         }
 
         public static double PeriodFromFrequency(double frequency)

@@ -65,7 +65,7 @@ namespace MathEngine.Calculators.UnitConverterTool
 			uoms.Add(new UnitOfMeasurement("megaelectron volt", 1.6021e-13));
 			uoms.Add(new UnitOfMeasurement("megaton", 4184000000000000));
 			uoms.Add(new UnitOfMeasurement("megawatt-hour", 3600000000));
-			uoms.Add(new UnitOfMeasurement("newton-meter", 9.80665));
+			uoms.Add(new UnitOfMeasurement("newton-meter", 1));
 			uoms.Add(new UnitOfMeasurement("poundal-foot", 0.04214011));
 			uoms.Add(new UnitOfMeasurement("therm", 105505600));
 			uoms.Add(new UnitOfMeasurement("→therm (EC)", 105505600));
@@ -116,7 +116,7 @@ namespace MathEngine.Calculators.UnitConverterTool
 			uoms.Add(new UnitOfMeasurement("~pole", 5.0292));
 			uoms.Add(new UnitOfMeasurement("~rod", 5.0292));
 			uoms.Add(new UnitOfMeasurement("pica", 0.004233333333));
-			uoms.Add(new UnitOfMeasurement("planck", 1.6e-33));
+			uoms.Add(new UnitOfMeasurement("planck", 1.616255e-35));
 			uoms.Add(new UnitOfMeasurement("point", 0.0003527777778));
 			uoms.Add(new UnitOfMeasurement("Roman actus", 35.47872));
 			uoms.Add(new UnitOfMeasurement("Russian archin", 0.7112));
@@ -542,11 +542,11 @@ namespace MathEngine.Calculators.UnitConverterTool
 			uoms = new List<UnitOfMeasurement>();
 			uoms.Add(new UnitOfMeasurement("joule/meter³", 1));
 			uoms.Add(new UnitOfMeasurement("BTU/foot³", 37258.94617));
-			uoms.Add(new UnitOfMeasurement("calorie/centimeter³", 2.38845896627496e-7));
-			uoms.Add(new UnitOfMeasurement("CHU/foot³", 0.0000149106620748329));
-			uoms.Add(new UnitOfMeasurement("kilocalorie/meter³", 0.000238845896627496));
-			uoms.Add(new UnitOfMeasurement("therm/foot³", 2.6839191732298e-10));
-			uoms.Add(new UnitOfMeasurement("therm/gallon (UK)", 4.30886189004958e-11));
+			uoms.Add(new UnitOfMeasurement("calorie/centimeter³", 4186800));
+			uoms.Add(new UnitOfMeasurement("CHU/foot³", 67066.1024540963));
+			uoms.Add(new UnitOfMeasurement("kilocalorie/meter³", 4186.8));
+			uoms.Add(new UnitOfMeasurement("therm/foot³", 3725894580.78313));
+			uoms.Add(new UnitOfMeasurement("therm/gallon (UK)", 23207984281.4375));
 			UnitCategory ucCalorificValue = new UnitCategory("Calorific Value", uoms);
 			UnitCategories.Add(ucCalorificValue);
 
@@ -891,8 +891,8 @@ namespace MathEngine.Calculators.UnitConverterTool
 
 			uoms = new List<UnitOfMeasurement>();
 			uoms.Add(new UnitOfMeasurement("gray/second", 1));
-			uoms.Add(new UnitOfMeasurement("joule/kilogram/second", 1.0E-18));
-			uoms.Add(new UnitOfMeasurement("rad/second", 1.0E-16));
+			uoms.Add(new UnitOfMeasurement("joule/kilogram/second", 1));
+			uoms.Add(new UnitOfMeasurement("rad/second", 0.01));
 			UnitCategory ucRadiation = new UnitCategory("Radiation", uoms);
 			UnitCategories.Add(ucRadiation);
 
@@ -1090,12 +1090,12 @@ namespace MathEngine.Calculators.UnitConverterTool
 
 			uoms = new List<UnitOfMeasurement>();
 			uoms.Add(new UnitOfMeasurement("gram/second meter²", 1));
-			uoms.Add(new UnitOfMeasurement("gram/second centimeter²", 0.0001));
-			uoms.Add(new UnitOfMeasurement("kilogram/hour foot²", 0.3344509439));
-			uoms.Add(new UnitOfMeasurement("kilogram/hour meter²", 3.6));
-			uoms.Add(new UnitOfMeasurement("kilogram/second meter²", 0.001));
-			uoms.Add(new UnitOfMeasurement("pound/hour foot²", 0.7373381094));
-			uoms.Add(new UnitOfMeasurement("pound/second foot²", 0.0002048161415));
+			uoms.Add(new UnitOfMeasurement("gram/second centimeter²", 10000));
+			uoms.Add(new UnitOfMeasurement("kilogram/hour foot²", 2.98997511575270));
+			uoms.Add(new UnitOfMeasurement("kilogram/hour meter²", 0.277777777777778));
+			uoms.Add(new UnitOfMeasurement("kilogram/second meter²", 1000));
+			uoms.Add(new UnitOfMeasurement("pound/hour foot²", 1.35622989899529));
+			uoms.Add(new UnitOfMeasurement("pound/second foot²", 4882.42763638305));
 			UnitCategory ucMassFluxDensity = new UnitCategory("Mass Flux Density", uoms);
 			UnitCategories.Add(ucMassFluxDensity);
 		}
@@ -1247,8 +1247,8 @@ namespace MathEngine.Calculators.UnitConverterTool
 
 		/// <summary>
 		/// Lists the input value under every metric prefix, from yotta down to yocto. Each value is
-		/// input raised to the power of the unit's dimension, times the prefix multiplier. For
-		/// input 3 on "meter²", kilo gives 3² × 1e3 = 9000. The conversion to the master unit runs
+		/// the input expressed in the prefixed unit: divided by the prefix multiplier raised to the power
+		/// of the unit's dimension. For input 3 on "meter²", kilo gives 3 / 1e3² = 3e-6. The conversion to the master unit runs
 		/// first, and it throws if the category or unit is unknown because its result is
 		/// dereferenced.
 		/// </summary>
@@ -1273,47 +1273,47 @@ namespace MathEngine.Calculators.UnitConverterTool
 				power = 3;
 			}
 
-			conversionResults.Add(new ConversionResult("yotta-" + inputUnitName, Math.Pow(input, power) * 1e+24));
+			conversionResults.Add(new ConversionResult("yotta-" + inputUnitName, input / Math.Pow(1e+24, power)));
 
-			conversionResults.Add(new ConversionResult("zetta-" + inputUnitName, Math.Pow(input, power) * 1e+21));
+			conversionResults.Add(new ConversionResult("zetta-" + inputUnitName, input / Math.Pow(1e+21, power)));
 
-			conversionResults.Add(new ConversionResult("exa-" + inputUnitName, Math.Pow(input, power) * 1e+18));
+			conversionResults.Add(new ConversionResult("exa-" + inputUnitName, input / Math.Pow(1e+18, power)));
 
-			conversionResults.Add(new ConversionResult("peta-" + inputUnitName, Math.Pow(input, power) * 1e+15));
+			conversionResults.Add(new ConversionResult("peta-" + inputUnitName, input / Math.Pow(1e+15, power)));
 
-			conversionResults.Add(new ConversionResult("tera-" + inputUnitName, Math.Pow(input, power) * 1e+12));
+			conversionResults.Add(new ConversionResult("tera-" + inputUnitName, input / Math.Pow(1e+12, power)));
 
 			string temp123 = "giga-" + inputUnitName;
-			conversionResults.Add(new ConversionResult(temp123, Math.Pow(input, power) * 1e+9));
+			conversionResults.Add(new ConversionResult(temp123, input / Math.Pow(1e+9, power)));
 
-			conversionResults.Add(new ConversionResult("mega-" + inputUnitName, Math.Pow(input, power) * 1e+6));
+			conversionResults.Add(new ConversionResult("mega-" + inputUnitName, input / Math.Pow(1e+6, power)));
 
-			conversionResults.Add(new ConversionResult("kilo-" + inputUnitName, Math.Pow(input, power) * 1e+3));
+			conversionResults.Add(new ConversionResult("kilo-" + inputUnitName, input / Math.Pow(1e+3, power)));
 
-			conversionResults.Add(new ConversionResult("hecto-" + inputUnitName, Math.Pow(input, power) * 1e+2));
+			conversionResults.Add(new ConversionResult("hecto-" + inputUnitName, input / Math.Pow(1e+2, power)));
 
-			conversionResults.Add(new ConversionResult("deka-" + inputUnitName, Math.Pow(input, power) * 1e+1));
+			conversionResults.Add(new ConversionResult("deka-" + inputUnitName, input / Math.Pow(1e+1, power)));
 
-			conversionResults.Add(new ConversionResult("deci-" + inputUnitName, Math.Pow(input, power) * 1e-1));
+			conversionResults.Add(new ConversionResult("deci-" + inputUnitName, input / Math.Pow(1e-1, power)));
 
-			conversionResults.Add(new ConversionResult("centi-" + inputUnitName, Math.Pow(input, power) * 1e-2));
+			conversionResults.Add(new ConversionResult("centi-" + inputUnitName, input / Math.Pow(1e-2, power)));
 
-			conversionResults.Add(new ConversionResult("milli-" + inputUnitName, Math.Pow(input, power) * 1e-3));
+			conversionResults.Add(new ConversionResult("milli-" + inputUnitName, input / Math.Pow(1e-3, power)));
 
-			conversionResults.Add(new ConversionResult("micro-" + inputUnitName, Math.Pow(input, power) * 1e-6));
+			conversionResults.Add(new ConversionResult("micro-" + inputUnitName, input / Math.Pow(1e-6, power)));
 
-			conversionResults.Add(new ConversionResult("nano-" + inputUnitName, Math.Pow(input, power) * 1e-9));
+			conversionResults.Add(new ConversionResult("nano-" + inputUnitName, input / Math.Pow(1e-9, power)));
 
 			string temp = "pico-" + inputUnitName;
-			conversionResults.Add(new ConversionResult(temp, Math.Pow(input, power) * 1e-12));
+			conversionResults.Add(new ConversionResult(temp, input / Math.Pow(1e-12, power)));
 
-			conversionResults.Add(new ConversionResult("femto-" + inputUnitName, Math.Pow(input, power) * 1e-15));
+			conversionResults.Add(new ConversionResult("femto-" + inputUnitName, input / Math.Pow(1e-15, power)));
 
-			conversionResults.Add(new ConversionResult("atto-" + inputUnitName, Math.Pow(input, power) * 1e-18));
+			conversionResults.Add(new ConversionResult("atto-" + inputUnitName, input / Math.Pow(1e-18, power)));
 
-			conversionResults.Add(new ConversionResult("zepto-" + inputUnitName, Math.Pow(input, power) * 1e-21));
+			conversionResults.Add(new ConversionResult("zepto-" + inputUnitName, input / Math.Pow(1e-21, power)));
 
-			conversionResults.Add(new ConversionResult("yocto-" + inputUnitName, Math.Pow(input, power) * 1e-24));
+			conversionResults.Add(new ConversionResult("yocto-" + inputUnitName, input / Math.Pow(1e-24, power)));
 
 			return conversionResults;
 		}
