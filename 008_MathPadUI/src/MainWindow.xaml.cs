@@ -95,10 +95,10 @@ namespace MathPadUI
 
                 foreach (MathPageLine line in MyCalcPad.Page[PageNumber])
                 {
-                    // Lines with no lexed tokens still take up the two-character line separator,
-                    // so the offset must advance by it or every later line's colours land in the
-                    // wrong place.
-                    if (line.LexTokens == null) { index += pageMargins; continue; }
+                    // Lines with no lexed tokens still take up their text and the two-character
+                    // line separator, so the offset must advance by both or every later line's
+                    // colours land in the wrong place. A blank line has no text.
+                    if (line.LexTokens == null) { index += (line.Text?.Length ?? 0) + pageMargins; continue; }
 
                     for(int j = 0; j < line.LexTokens.Count; j++)
                     {
@@ -336,6 +336,14 @@ namespace MathPadUI
             if (txtLinesList == null || txtLinesList.Count == 0) { return; }
             MyCalcPad.Page.Clear();
             MyCalcPad.LoadPageSourceTexts(txtLinesList);
+            // Loading only sets the texts, so every page is evaluated here (a failing page keeps
+            // the lines it reached, as in RefreshEvaluation); the file opens on page 1.
+            foreach (MathPage aPage in MyCalcPad.Page)
+            {
+                try { aPage.RefreshEvaluation(); }
+                catch (Exception) { }
+            }
+            PageNumber = 0;
             // Setting the page text fires TextChanged, which evaluates page 0 again unless
             // LoadLock is still set.
             Page.Text = MyCalcPad.Page[0].Text;
@@ -447,13 +455,14 @@ namespace MathPadUI
             string currentText = Page.Text;
             MyCalcPad.Page.Clear();
             MyCalcPad.AddPage();
+            PageNumber = 0;
             RepopulateComboBox();
             PageNumberComboBox.SelectedIndex = 0;
             // Text is saved before clearing the pages and put back into the new single page.
             Page.Text = currentText;
-            ForceEvaluation();
-            // The text is also stored on the page model after evaluation so the page keeps it.
+            // The text is also stored on the page model before evaluation so the page keeps it.
             MyCalcPad.Page[0].Text = currentText;
+            ForceEvaluation();
             PageNumberComboBox.Visibility = Visibility.Hidden;
         }
 

@@ -49,6 +49,7 @@ namespace MathPad.Tests
             Assert.Equal("11111111", NumberBaseCalc.BaseToBase("ff", hex, NumberBaseCalc.Bin));
             Assert.Equal("377", NumberBaseCalc.BaseToBase("ff", hex, NumberBaseCalc.Oct));
             Assert.Equal("255", NumberBaseCalc.BaseToBase("ff", hex, NumberBaseCalc.Dec));
+            Assert.Equal("100000000", NumberBaseCalc.DeciToX(4294967296, hex));
         }
     
         [Fact]
@@ -76,6 +77,15 @@ namespace MathPad.Tests
             {
                 File.Delete(file);
             }
+        }
+
+        [Fact]
+        public void ContextMenuPiAndDegreeEvaluate()
+        {
+            // The page's Insert items "π" and "°".
+            Assert.Equal("6.283185307179586", Engine.Result("2π"));
+            Assert.Equal("6.283185307179586", Engine.Result("2 pi"));
+            Assert.Equal("1", Engine.Result("sin(90°)"));
         }
 
         [Fact]

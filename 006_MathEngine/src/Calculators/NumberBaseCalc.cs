@@ -23,8 +23,8 @@ namespace MathEngine.Calculators {
             // A base string with one character or none returns this text instead of digits.
             if( bs <= 1) return "cannot have 0 base";
             while (deci > 0) {
-                // Casting to int truncates any fraction and fails for values above int.MaxValue.
-                result = newBase.ToCharArray().ElementAt((int)deci % bs).ToString() + result;
+                // The remainder is cast to int, which truncates any fraction.
+                result = newBase.ToCharArray().ElementAt((int)(deci % bs)).ToString() + result;
                 deci = Math.Floor(deci / bs);
             }
             return result;

@@ -9,5 +9,10 @@ namespace MathPadUI.GUI
             InitializeComponent();
             VersionText.Text = "Version " + typeof(AboutBox).Assembly.GetName().Version;
         }
+
+        private void OK_Click(object sender, RoutedEventArgs e)
+        {
+            Close();
+        }
     }
 }

@@ -226,7 +226,7 @@ public partial class Settings : Window
         {
             MathPadWindow.SetDecimalToFractionPrecision(valWithinLimits);
             DecimalToFractionPrecisionBox.Foreground = new System.Windows.Media.SolidColorBrush(AppCore.ColorMediaTool.Black);
-            MathPadWindow.EvaluateFullPage();
+            MathPadWindow.RefreshEvaluation();
         }
         else
         {
