@@ -338,6 +338,7 @@ namespace MathEngine
                 Vector2DLiteralToken convertedOutputToken = TokenFactory.NewToken(point);
                 
                 line.Result = point.ToString();
+                line.MathOutput.SetResult(convertedOutputToken);
                 line.MathOutput.SetOutput(convertedOutputToken.ToString());
             }
             return line;

@@ -4,6 +4,7 @@ using System.Linq;
 using MathEngine;
 using MathEngine.CalcPadItems;
 using MathEngine.Calculators.FindEquationRoots;
+using MathEngine.Tokens.LiteralTokens;
 using Xunit;
 
 namespace MathPad.Tests
@@ -93,6 +94,16 @@ namespace MathPad.Tests
             // GraphPad's example page line.
             points = MathX.EvalLoopForGraphing("loop(x,sec(x),0,100,+0.1)", Engine.Dictionary);
             Assert.Equal(1 / Math.Cos(0.5), points[5].Y, 6);
+        }
+
+        [Fact]
+        public void SingleFunctionExpressionBecomesAGraphPoint()
+        {
+            // GraphPad's "Plot single-function expressions": sin(2) is drawn as the point (2, sin 2).
+            var line = (ExpressionLine)MathX.EvalAndReturnMathLine_ConvertResultToVectorWhenAble("sin(2)", Engine.Dictionary, new MathPage(Engine.Dictionary));
+            var point = Assert.IsType<Vector2DLiteralToken>(line.MathOutput.Result).Value;
+            Assert.Equal(2, point.X);
+            Assert.Equal(Math.Sin(2), point.Y, 9);
         }
 
         [Fact]

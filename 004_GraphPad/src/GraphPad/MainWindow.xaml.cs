@@ -98,7 +98,9 @@ namespace GraphPad
             // The clock is reset first so the reported math time covers only this page evaluation.
             Clock.Reset();
             Clock.Start();
-            MyMathPad.Page[PageNumber].EvaluateFullPage(text);
+            // Unchanged text is computed again, since the graph settings may have changed.
+            if (text == MyMathPad.Page[PageNumber].Text) { MyMathPad.Page[PageNumber].RefreshEvaluation(); }
+            else { MyMathPad.Page[PageNumber].EvaluateFullPage(text); }
             Clock.Stop();
             MathTime = Clock.ElapsedMilliseconds.ToString();
 
@@ -134,9 +136,9 @@ namespace GraphPad
 
             foreach (var item in MyMathPad.Page[PageNumber])
             {
-                // Only BigData lines (loop results) and Data lines whose result is a 2D vector
-                // produce drawings; other lines are shown as text only.
-                if (item.Type == MathLineType.BigData)
+                // Only BigData lines holding loop results and Data lines whose result is a 2D vector
+                // produce drawings; other lines, summations among them, are shown as text only.
+                if (item.Type == MathLineType.BigData && item is LoopLine)
                 {
                     count++;
                     brush = GetBrush(count);
