@@ -264,13 +264,19 @@ namespace MathEngine
             string variable;
             string expression;
 
-            // A line with more than one "=", "is", "was" or ": " yields more than two parts and
-            // falls through to the "->" form, where array[1] is taken as the variable and array[0]
-            // as the expression.
+            // A line with more than one "=", "is", "was" or ": " yields more than two parts; it is
+            // split at the first of them unless it holds "->", in which case array[1] is taken as
+            // the variable and array[0] as the expression.
             string[] array = Regex.Split(text, "\\=| is | was |: "); // could be more specific
 
             if (array.Length == 2)
             {
+                variable = array[0];
+                expression = array[1];
+            }
+            else if (!text.Contains("->"))
+            {
+                array = new Regex("\\=| is | was |: ").Split(text, 2);
                 variable = array[0];
                 expression = array[1];
             }
@@ -347,10 +353,9 @@ namespace MathEngine
 
         public static MathLine EvalSummationAndReturnMathLine(string text, NamedTokenDictionary dictionary, string variable = "i")
         {
-            // The expected form is name(summand,start,final); a summand containing commas or
-            // parentheses shifts the parts and breaks the parsing. double.Parse throws on
-            // non-numeric bounds.
-            string[] split = Regex.Split(text, @"\(|\,|\)");
+            // The expected form is name(summand,start,final); the first "(", the last two commas
+            // and the closing ")" delimit the parts. double.Parse throws on non-numeric bounds.
+            string[] split = Regex.Split(text, RegexTool.SplitLoopArguments);
 
             string summand = split[1];
             double start = double.Parse(split[2]);

@@ -43,6 +43,11 @@ namespace MathEngine.Tools
         /// </summary>
         public const string SplitOnCommentThatIsAtTheEndOfSomethingElse = @"'(?<!^')";
         public const string SplitVariableAssignment = @"\=| is | was |: ";
+        /// <summary>
+        /// Splits "name(expression,start,end)" at the first "(", the last two commas and the closing
+        /// ")", so the expression may hold commas and parentheses of its own.
+        /// </summary>
+        public const string SplitLoopArguments = @"(?<=^[^(]*)\(|,(?=[^,]*,[^,]*\)\s*$)|,(?=[^,]*\)\s*$)|\)\s*$";
         public const string SplitVariablePostAssignment = @"->";
         public const string SplitFunction = @"\((?=.+=)|\)\s*=";
         /// <summary>
