@@ -175,7 +175,7 @@ namespace MathEngine.Calculators.FindEquationRoots
             double[] variableG = new double[99];
             double[] variableH = new double[99];
             variableX[0] = x0;
-            variableX[1] = (x0 - x1) / 2;
+            variableX[1] = (x0 + x1) / 2;
             variableX[2] = x1;
             variableEeq[0] = f(variableX[0]);
             variableEeq[1] = f(variableX[1]);
