@@ -118,22 +118,28 @@ namespace MathEngine.DataTypes
                 // 
                 // The middle fraction is (lower_n + upper_n) / (lower_d + upper_d)
                 // 
-                int middleN = lowerN + upperN;
-                int middleD = lowerD + upperD;
+                int middleN = checked(lowerN + upperN);
+                int middleD = checked(lowerD + upperD);
 
                 // Comparisons are cross-multiplied so no division is needed; middleD grows on
-                // every step, so a tiny error can take many steps.
+                // every step, so a run of steps to the same side is taken at once.
                 if (middleD * (value + error) < middleN)
                 {
                     // real + error < middle : middle is our new upper
                     upperN = middleN;
                     upperD = middleD;
+                    long steps = ExtraSteps(upperN - upperD * (value + error), lowerD * (value + error) - lowerN);
+                    upperN = checked((int)(upperN + steps * lowerN));
+                    upperD = checked((int)(upperD + steps * lowerD));
                 }
                 else if (middleN < (value - error) * middleD)
                 {
                     // middle < real - error : middle is our new lower
                     lowerN = middleN;
                     lowerD = middleD;
+                    long steps = ExtraSteps((value - error) * lowerD - lowerN, upperN - (value - error) * upperD);
+                    lowerN = checked((int)(lowerN + steps * upperN));
+                    lowerD = checked((int)(lowerD + steps * upperD));
                 }
                 else
                 {
@@ -141,6 +147,13 @@ namespace MathEngine.DataTypes
                     return new Fraction((wholePart * middleD + middleN) * sign, middleD, false);
                 }
             }
+        }
+
+        private static long ExtraSteps(double room, double perStep)
+        {
+            // further steps to the same side that keep the bound, one short to absorb rounding
+            double steps = Math.Ceiling(room / perStep) - 2;
+            return (long)Math.Max(0, Math.Min(steps, int.MaxValue));
         }
 
         public override string ToString()
