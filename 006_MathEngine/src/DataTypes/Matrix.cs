@@ -369,7 +369,7 @@ namespace MathEngine.DataTypes
 
             do
             {
-                if (m[0].RowLength == 2)
+                if (m[0].RowLength <= 2)
                     break;
 
                 m = MinorMatrices(m);
