@@ -65,7 +65,7 @@ namespace MathEngine.DataTypes
             // scaled by 100.
             bool isPercent = n.Substring(n.Length - 1, 1) == PercentSign;
             if (isPercent)
-                n = n.Substring(0, n.Length - 2);
+                n = n.Substring(0, n.Length - 1);
 
             double num = double.Parse(n);
             if (isPercent)
@@ -143,7 +143,7 @@ namespace MathEngine.DataTypes
 
         public static Number operator %(Percent a, Number b)
         {
-            return new Percent(a.NonPercentValue % b.DecimalValue);
+            return new Number(a.NonPercentValue % b.DecimalValue);
         }
 
         /// <summary>
@@ -162,12 +162,12 @@ namespace MathEngine.DataTypes
 
         public static Number operator *(Number a, Percent b)
         {
-            return new Number(a.DecimalValue * (a.DecimalValue * b.NonPercentValue));
+            return new Number(a.DecimalValue * b.NonPercentValue);
         }
 
         public static Number operator /(Number a, Percent b)
         {
-            return new Number(a.DecimalValue / (a.DecimalValue * b.NonPercentValue));
+            return new Number(a.DecimalValue / b.NonPercentValue);
         }
 
         public static Number operator ^(Number a, Percent b)
@@ -186,43 +186,43 @@ namespace MathEngine.DataTypes
         /// </summary>
         public static Vector2D operator +(Vector2D a, Percent b)
         {
-            return new Vector2D(a.X + b, a.Y + b);
+            return new Vector2D(a.X + b.NonPercentValue, a.Y + b.NonPercentValue);
         }
 
         public static Vector2D operator -(Vector2D a, Percent b)
         {
-            return new Vector2D(a.X - b, a.Y - b);
+            return new Vector2D(a.X - b.NonPercentValue, a.Y - b.NonPercentValue);
         }
 
         public static Vector2D operator *(Vector2D a, Percent b)
         {
-            return new Vector2D(a.X * b, a.Y * b);
+            return new Vector2D(a.X * b.NonPercentValue, a.Y * b.NonPercentValue);
         }
 
         public static Vector2D operator /(Vector2D a, Percent b)
         {
-            return new Vector2D(a.X / b, a.Y / b);
+            return new Vector2D(a.X / b.NonPercentValue, a.Y / b.NonPercentValue);
         }
 
 
         public static Vector3D operator +(Vector3D a, Percent b)
         {
-            return new Vector3D(a.X + b, a.Y + b, a.Z + b);
+            return new Vector3D(a.X + b.NonPercentValue, a.Y + b.NonPercentValue, a.Z + b.NonPercentValue);
         }
 
         public static Vector3D operator -(Vector3D a, Percent b)
         {
-            return new Vector3D(a.X - b, a.Y - b, a.Z - b);
+            return new Vector3D(a.X - b.NonPercentValue, a.Y - b.NonPercentValue, a.Z - b.NonPercentValue);
         }
 
         public static Vector3D operator *(Vector3D a, Percent b)
         {
-            return new Vector3D(a.X * b, a.Y * b, a.Z * b);
+            return new Vector3D(a.X * b.NonPercentValue, a.Y * b.NonPercentValue, a.Z * b.NonPercentValue);
         }
 
         public static Vector3D operator /(Vector3D a, Percent b)
         {
-            return new Vector3D(a.X / b, a.Y / b, a.Z / b);
+            return new Vector3D(a.X / b.NonPercentValue, a.Y / b.NonPercentValue, a.Z / b.NonPercentValue);
         }
 
         /// <summary>
@@ -250,12 +250,12 @@ namespace MathEngine.DataTypes
 
         public static double operator ^(Percent a, int b)
         {
-            return new Percent(System.Math.Pow(a.NonPercentValue, b));
+            return System.Math.Pow(a.NonPercentValue, b);
         }
 
         public static double operator %(Percent a, int b)
         {
-            return new Percent(a.NonPercentValue % b);
+            return a.NonPercentValue % b;
         }
 
         public static double operator +(Percent a, double b)
@@ -280,12 +280,12 @@ namespace MathEngine.DataTypes
 
         public static double operator ^(Percent a, double b)
         {
-            return new Percent(System.Math.Pow(a.NonPercentValue, b));
+            return System.Math.Pow(a.NonPercentValue, b);
         }
 
         public static double operator %(Percent a, double b)
         {
-            return new Percent(a.NonPercentValue % b);
+            return a.NonPercentValue % b;
         }
     }
 }
