@@ -33,14 +33,13 @@ namespace MathEngine.DataTypes
 
 
         /// <summary>
-        /// Value and SystemValue both flip sign together, so the pair stays consistent when the
-        /// unit has no shift. With a nonzero shift, negating SystemValue directly will not match a
-        /// fresh construction from -Value.
+        /// Value flips sign and SystemValue is recomputed from it, so the pair stays consistent
+        /// even when the unit has a nonzero shift.
         /// </summary>
         public void Negate()
         {
             this.Value *= -1;
-            this.SystemValue *= -1;
+            this.SystemValue = (this.Value - this.Unit.Shift) * this.Unit.Scale;
         }
 
 
@@ -590,11 +589,11 @@ namespace MathEngine.DataTypes
 
         public static Qunit operator /(Number a, Qunit b)
         {
-            // 1 divided by a single-name unit quantity inverts the unit and keeps the value
-            // unchanged. Any other numerator divides the values and keeps b's unit as it is.
-            if (a.DecimalValue == 1 && b.Unit.IsSingleName())
+            // Dividing by a single-name unit quantity divides the values and inverts the unit.
+            // Any other quantity divides the values and keeps b's unit as it is.
+            if (b.Unit.IsSingleName())
             {
-                return new Qunit(b.Value, b.Unit.Invert());
+                return new Qunit(a.DecimalValue / b.Value, b.Unit.Invert());
             }
             return new Qunit(a.DecimalValue / b.Value, b.Unit);
         }
@@ -628,14 +627,14 @@ namespace MathEngine.DataTypes
 
         public static Qunit operator *(Qunit a, Percent b)
         {
-            return new Qunit(a.Value * (a.Value * b.NonPercentValue), a.Unit);
+            return new Qunit(a.Value * b.NonPercentValue, a.Unit);
         }
 
 
 
         public static Qunit operator /(Qunit a, Percent b)
         {
-            return new Qunit(a.Value / (a.Value * b.NonPercentValue), a.Unit);
+            return new Qunit(a.Value / b.NonPercentValue, a.Unit);
         }
 
 
@@ -764,7 +763,7 @@ namespace MathEngine.DataTypes
 
         public static bool operator !=(Qunit a, Qunit b)
         {
-            return ((a.Unit.PhysicalQuantity.Fingerprint == b.Unit.PhysicalQuantity.Fingerprint) && a.SystemValue != b.SystemValue);
+            return !(a == b);
         }
         #endregion
 
@@ -773,17 +772,21 @@ namespace MathEngine.DataTypes
         #region Default
         public override bool Equals(object o)
         {
-            // Unlike ==, this compares only Value and ignores the unit. The cast throws when o is
-            // not a Qunit.
+            // Like ==, this compares fingerprints and system values. Anything that is not a Qunit
+            // is not equal.
+            if (!(o is Qunit))
+            {
+                return false;
+            }
             Qunit other = (Qunit)o;
-            return this.Value == other.Value;
+            return this == other;
         }
 
 
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return ((double)this.SystemValue).GetHashCode();
         }
         #endregion
     }
