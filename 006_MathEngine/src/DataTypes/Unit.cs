@@ -137,8 +137,8 @@ namespace MathEngine.DataTypes {
             // Formulate the name of the new output unit. This is done by checking for exponent strings, adding them if need be:
             string outputName = "";
             Unit rUnit, default_unit;
-            // If the fingerprint is exactly the same minus for a single slot, then this is either multiplying or dividing by itself which signals and exponent:
-            if (UnitFingerprint.Exact_Same_Single_Dimension_Slot(a.PhysicalQuantity.Fingerprint, b.PhysicalQuantity.Fingerprint)) {
+            // If the fingerprint is exactly the same minus for a single slot and a unit is multiplied by one of the same dimension, this signals an exponent:
+            if (op == TheOP.Multiplication && a.PhysicalQuantity.Fingerprint == b.PhysicalQuantity.Fingerprint && UnitFingerprint.Exact_Same_Single_Dimension_Slot(a.PhysicalQuantity.Fingerprint, b.PhysicalQuantity.Fingerprint)) {
                 // Same single dimension on both sides: b is replaced by a, so the SI check below
                 // looks only at a and the name uses a's name with a raised superscript.
                 b = a;
@@ -245,16 +245,12 @@ namespace MathEngine.DataTypes {
         public static Unit Invert(Unit u) {
             PhysicalQuantity physicalQuantity;
             string name;
-            double scale, prefixScale;
+            double scale;
 
             // Negating every slot of the fingerprint gives the inverse dimension.
             physicalQuantity = QuantityTool.FingerprintAnalysis(u.PhysicalQuantity.Fingerprint * -1);
 
-            prefixScale = 1;
-            // Divides the prefix back out of Scale.
-            if (u.Prefix != null)
-                prefixScale = 1 / u.Prefix.Modifier;
-            scale = u.Scale * prefixScale;
+            scale = 1 / u.Scale;
 
 
             name = "";
@@ -576,7 +572,14 @@ namespace MathEngine.DataTypes {
             return this == u;
         }
         public override int GetHashCode() {
-            return base.GetHashCode();
+            if (Values == null) return 0;
+            unchecked {
+                int hash = 17;
+                foreach (int v in Values) {
+                    hash = hash * 31 + v;
+                }
+                return hash;
+            }
         }
 
 
