@@ -111,9 +111,9 @@ namespace MathEngine.DataTypes
 
         public double Angle()
         {
-            // Atan2 receives (X, Y) in that order, so the angle is measured from the Y axis. For
-            // (1, 0) it returns π/2.
-            return System.Math.Atan2(this.X, this.Y);
+            // Atan2 receives (Y, X) in that order, so the angle is measured from the X axis. For
+            // (1, 0) it returns 0.
+            return System.Math.Atan2(this.Y, this.X);
         }
         
 
