@@ -32,6 +32,8 @@ namespace MathEngine.Eval
                 return null;
             }
 
+            if (tokens[0] == null) return null;
+
             // A bare unit left as the whole result is turned into one of that unit, so the caller
             // always receives a literal.
             if (tokens[0].Type == SpecificType.Unit) 
@@ -419,7 +421,7 @@ namespace MathEngine.Eval
                 else if (function is IPercentReturnType)
                 {
                     Number num = (param2 as NumberLiteralToken).Value;
-                    ConsumeFunction(TokenFactory.NewToken(((currentToken as FunctionToken).Function as IPercentBinaryFunction2).Process(p, num)), tokens, ref i, 2);
+                    ConsumeFunction(TokenFactory.NewToken(((currentToken as FunctionToken).Function as IPercentReturnType).Process(p, num)), tokens, ref i, 2);
                 }
             }
             else if (param2.Type == SpecificType.Percent)
@@ -440,7 +442,7 @@ namespace MathEngine.Eval
                 else if (function is IPercentReturnType)
                 {
                     Percent percent = (param2 as PercentLiteralToken).Value;
-                    ConsumeFunction(TokenFactory.NewToken(((currentToken as FunctionToken).Function as IPercentBinaryFunction2).Process(p, percent)), tokens, ref i, 2);
+                    ConsumeFunction(TokenFactory.NewToken(((currentToken as FunctionToken).Function as IPercentReturnType).Process(p, percent)), tokens, ref i, 2);
                 }
             }
             else if (param2.Type == SpecificType.Qunit)
