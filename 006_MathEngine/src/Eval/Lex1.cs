@@ -56,6 +56,7 @@ namespace MathEngine.Eval
 				// A space is recorded and skipped, and matching continues at the next character in
 				// the same pass.
 				if (elements[ip] == ' ') tokens.Add(TokenFactory.WhitespaceToken, ip++);
+				if (ip == elements.Length) break;
 
 				MatchNumberWithSpecifiedBase(elements, tokens, ref ip);
 				// Each matcher reads elements[ip], so the loop must stop as soon as one consumes
@@ -163,8 +164,8 @@ namespace MathEngine.Eval
 
 
 			// An expression starting with a binary operator, such as "+2", gets the scoped "ans"
-			// value attached as its left operand; tokens[0] assumes the list is not empty.
-			if (scope != null && tokens[0].TypeMinor == MinorType.BinaryOperator)
+			// value attached as its left operand; an empty list is left as it is.
+			if (scope != null && tokens.Count > 0 && tokens[0].TypeMinor == MinorType.BinaryOperator)
 			{
 				tokens.AnsToken = scope.Find("ans");
 			}
@@ -273,9 +274,9 @@ namespace MathEngine.Eval
 					closeParanthessFound = true;
 			}
 
-			// Without a comma this is not a vector, so the index is rewound and '<' is left for
-			// later matchers.
-			if (commas == 0)
+			// Without a comma or a closing '>' this is not a vector, so the index is rewound and
+			// '<' is left for later matchers.
+			if (commas == 0 || !closeParanthessFound)
 			{
 				index = startPosition;
 				return;
@@ -577,11 +578,11 @@ namespace MathEngine.Eval
 			switch (ambiguousSymbol)
 			{
 				// ':' is treated as assignment after an unknown run, such as an undefined name,
-				// and as division otherwise; it assumes at least one token already exists.
+				// and as division otherwise, including when no token exists yet.
 				case ':':
 
 					//if last token has unknown type, or erroroneous first token, assignment operator is chosen. Otherwise, division operator is used.
-					if (tokens[tokens.Count - 1].Type == SpecificType.Unknown || tokens[0].Type == SpecificType.Unknown)
+					if (tokens.Count > 0 && (tokens[tokens.Count - 1].Type == SpecificType.Unknown || tokens[0].Type == SpecificType.Unknown))
 						tokens.Add(new Token(":", SpecificType.Equal_Assignment, MinorType.Other, MajorType.Other), index);
 					else
 						tokens.Add(new FunctionToken(":", MinorType.BinaryOperator, SpecificType.DivideFunct, new MathEngine.Functions.Divide(), FunctSyntax.Infix, false), index);
