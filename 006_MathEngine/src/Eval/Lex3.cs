@@ -31,9 +31,9 @@ namespace MathEngine.Eval
 
                 if (tokens[i].Type == SpecificType.ScalarPostfix)
                 {
-                    // tokens[i - 1] assumes a suffix is never the first token; at index 0 it would
-                    // fail.
-                    if (tokens[i - 1].Type == SpecificType.Number)
+                    // A suffix that is the first token has nothing before it and falls through to
+                    // the else branch.
+                    if (i != 0 && tokens[i - 1].Type == SpecificType.Number)
                     {
                         var num = (double)((NumberLiteralToken)lastPushedToken).Value;
                         var modifier = ((ScalarSuffixToken)tokens[i]).Suffix.Modifier;
@@ -48,7 +48,7 @@ namespace MathEngine.Eval
                         tokens[i - 1] = temp;
                         tokens.TokenLengths[i - 1] = lexeme.Length;
                     }
-                    else if (tokens[i - 1].Type == SpecificType.Qunit)
+                    else if (i != 0 && tokens[i - 1].Type == SpecificType.Qunit)
                     {
                         var num = ((QunitLiteralToken)lastPushedToken).Value;
                         var modifier = ((ScalarSuffixToken)tokens[i]).Suffix.Modifier;
