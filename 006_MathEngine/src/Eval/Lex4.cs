@@ -70,7 +70,7 @@ namespace MathEngine.Eval
                         // A percent sign followed by a quantity, an open parenthesis or a
                         // function, or not preceded by data, is read as modulo; otherwise it
                         // becomes a percentage of the number before it.
-                        if (t2.TypeMinor == MinorType.Quanta || t3.TypeMajor != MajorType.Data || t2.Type == SpecificType.OpenParenthesis  || t2.TypeMinor == MinorType.FunctionNotation)
+                        if (t2.TypeMinor == MinorType.Quanta || t3 == null || t3.TypeMajor != MajorType.Data || t2.Type == SpecificType.OpenParenthesis  || t2.TypeMinor == MinorType.FunctionNotation)
                             tokens[i] = TokenFactory.ModuloToken;
                         else
                         {
