@@ -318,6 +318,7 @@ namespace MathEngine.Eval
                             // into its sign. If the next token is neither a number nor a qunit,
                             // the minus is dropped.
                             tokens.RemoveAt(i);
+                            i--;
                             if (nextToken.Type == SpecificType.Number)
                             {
                                 (nextToken as NumberLiteralToken).Negate();
