@@ -41,9 +41,9 @@ namespace MathEngine.Functions
 
         public static Percent Proc(Percent a, Percent b)
         {
-            // No factor of 100 here, unlike the Number and Qunit paths; the ratio is cast straight
-            // to Percent.
-            return (Percent)((b - a) / a);
+            // The quotient of two percents holds the bare ratio as its PercentNumber; it is scaled by
+            // 100 as in the Number and Qunit paths.
+            return new Percent(((b - a) / a).PercentNumber * 100d);
         }
 
         public static Percent Proc(Qunit a, Qunit b)
