@@ -22,20 +22,20 @@ namespace MathEngine.Functions.Bitwise
 
         /// <summary>
         /// C# masks an int shift count to its low five bits, so a &gt;&gt; -b shifts by 32 - b for
-        /// b in 1..31. The &gt;&gt; is arithmetic, so for negative a the copied sign bits are ORed
-        /// into the result as well.
+        /// b in 1..31. The &gt;&gt; is done on the value as uint, so it is logical and no sign
+        /// bits are copied into the result.
         /// </summary>
         public static int Proc(int a, int b)
         {
-            return (a << b) | (a >> -b);
+            return (a << b) | (int)((uint)a >> -b);
         }
         public static double Proc(double a, double b)
         {
-            return ((int)a << (int)b) | ((int)a >> (int)-b);
+            return ((int)a << (int)b) | (int)((uint)(int)a >> (int)-b);
         }
         public static Number Proc(Number a, Number b)
         {
-            return ((int)(double)a << (int)(double)b) | ((int)(double)a >> (int)(double)-b);
+            return ((int)(double)a << (int)(double)b) | (int)((uint)(int)(double)a >> (int)(double)-b);
         }
     }
 }
