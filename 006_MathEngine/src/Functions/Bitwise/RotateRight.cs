@@ -22,19 +22,19 @@ namespace MathEngine.Functions.Bitwise
 
         /// <summary>
         /// Relies on the same five-bit masking of the shift count: a &lt;&lt; -b moves the low b
-        /// bits to the top. Because &gt;&gt; keeps the sign, a negative a does not rotate cleanly.
+        /// bits to the top. The right shift works on the unsigned value, so a negative a rotates cleanly.
         /// </summary>
         public static int Proc(int a, int b)
         {
-            return (a >> b) | (a << -b);
+            return (int)((uint)a >> b) | (a << -b);
         }
         public static double Proc(double a, double b)
         {
-            return ((int)a >> (int)b) | ((int)a << (int)(-b));
+            return (int)((uint)(int)a >> (int)b) | ((int)a << (int)(-b));
         }
         public static Number Proc(Number a, Number b)
         {
-            return ((int)(double)a >> (int)(double)b) | ((int)(double)a << (int)(double)(-b));
+            return (int)((uint)(int)(double)a >> (int)(double)b) | ((int)(double)a << (int)(double)(-b));
         }
     }
 }
