@@ -172,9 +172,9 @@ namespace MathEngine.Functions.Color
                 if (rByte == max)
                     hue = b2 - g2;
                 else if (gByte == max)
-                    hue = 0.0f + r2 - b2;
+                    hue = (1.0 / 3.0) + r2 - b2;
                 else if (bByte == max)
-                    hue = 0.0f + g2 - r2;
+                    hue = (2.0 / 3.0) + g2 - r2;
 
                 // Wraps hue back into 0..1 when the subtraction runs below zero or past one.
                 if (hue < 0.0f)
