@@ -39,7 +39,7 @@ namespace MathEngine.Functions
             {
                 // Takes the least significant digit first and prepends it, e.g. 10 in base 2:
                 // digits 0,1,0,1 give "1010".
-                s = toAlphabet.ToCharArray().ElementAt((int) deci % basenum).ToString() + s;
+                s = toAlphabet.ToCharArray().ElementAt((int) (deci % basenum)).ToString() + s;
                 deci = Math.Floor(deci / basenum);
             }
 
