@@ -29,7 +29,7 @@ namespace MathEngine.Functions
             // otherwise "E+"; a number whose exponent sign does not match is returned unchanged.
             if (Math.Abs(n) < 1.0)
                 return Regex.Replace(String.Format("{0:E}", n), "E(\\-)0*", " × 10^-");
-            return Regex.Replace(String.Format("{0:E}", n), "E(\\+)0*", " × 10^");
+            return Regex.Replace(String.Format("{0:E}", n), "E(\\+)0*(?=\\d)", " × 10^");
         }
 
         /// <summary>
