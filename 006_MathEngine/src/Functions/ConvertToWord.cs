@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using MathEngine.DataTypes;
 
@@ -7,11 +8,12 @@ namespace MathEngine.Functions
     public static class ConvertToWord
     {
         /// <summary>
-        /// Negative values fall into the less-than-one branch, where Log10 gives NaN.
+        /// Negative values are written as "minus" followed by the words for their absolute value.
         /// </summary>
         public static string Process(double x)
         {
             if (x == 0) return "zero";
+            if (x < 0) return "minus " + Process(-x);
             if (x < 1) return ToNumberWithNamePlace_WhereNumberIsLessThanOne(x);
             return ToNumberWithNamePlace_WhereNumberIsOneOrGreater(x);
         }
@@ -212,9 +214,9 @@ namespace MathEngine.Functions
                 decimalPlace = magnitude - 98;
             }
 
-            // Drops the point so the digit string can be re-pointed at decimalPlace. This assumes
-            // a culture that uses "." as the decimal separator.
-            var n = number.ToString().Replace(".", "");
+            // Drops the point so the digit string can be re-pointed at decimalPlace. The invariant
+            // culture is used so the decimal separator is always ".".
+            var n = number.ToString(CultureInfo.InvariantCulture).Replace(".", "");
 
             // In exponent form the exponent is replaced with two zeros so the digit string still
             // has enough length for the insert.
@@ -420,7 +422,7 @@ namespace MathEngine.Functions
 
             // Removing the point and leading zeros leaves only significant digits. The E suffix is
             // dropped, so the exponent does not affect the digits.
-            var n = number.ToString().Replace(".", "");
+            var n = number.ToString(CultureInfo.InvariantCulture).Replace(".", "");
             n = Regex.Replace(n, "E-.+", "");
             n = Regex.Replace(n, "^0+", "");
             // Places the point after the first digit. This throws on a string that is empty after
