@@ -83,9 +83,8 @@ namespace MathEngine.Functions
         {
             var A = a == "Mass" || a == "Energy";
             var B = b == "Mass" || b == "Energy";
-            // Passes whenever either side is mass or energy, even when the other side is
-            // unrelated.
-            if (a != b && !A && !B)
+            // Passes when both sides are the same dimension or both are mass or energy.
+            if (a != b && !(A && B))
                 throw new UnitException("Units are not the same dimension.", "unit type mismatch");
         }
 
