@@ -34,12 +34,15 @@ namespace MathEngine.Functions
 		/// </summary>
 		public static long ProcLong(long a, long b)
 		{
+			if (b == 0)
+				throw new DivideByZeroException();
+
 			long ai = a;
 			long q = 0;
 			long mask = 0;
 			long bi = b;
 
-			while (bi <= ai)
+			while (bi > 0 && bi <= ai)
 			{
 				bi <<= 1;
 				mask++;
