@@ -427,8 +427,8 @@ namespace MathEngine.Functions
 				if (n % i == 0)
 					return 0;
 			}
-			// 1 is odd and skips the loop, so it is rejected here.
-			if (n == 1)
+			// 1 and negative numbers skip the loop, so they are rejected here.
+			if (n < 2)
 				return 0;
 			return 1;
 		}
@@ -447,7 +447,7 @@ namespace MathEngine.Functions
 				if (n % i == 0)
 					return 0;
 			}
-			if (n == 1)
+			if (n < 2 || n != Math.Floor(n))
 				return 0;
 			return 1;
 		}
@@ -466,7 +466,7 @@ namespace MathEngine.Functions
 				if (n % i == 0)
 					return 0;
 			}
-			if (n == 1)
+			if (n < 2 || n != Math.Floor(n))
 				return 0;
 			return 1;
 		}
