@@ -60,8 +60,9 @@ namespace MathEngine.Functions
         /// <returns>Returns true if the variable exists in the expression.</returns>
         public bool UpdateVariable(string name, double value)
         {
-            // Only the first token whose lexeme matches is updated, and it is cast to
+            // Every token whose lexeme matches is updated, and each is cast to
             // VariableToken without checking its type.
+            bool found = false;
             foreach(var tok in ParsedExpression)
             {
                 // Matching is by lexeme alone, so a non-variable token with the same text would
@@ -69,10 +70,10 @@ namespace MathEngine.Functions
                 if(tok.Lexeme == name)
                 {
                     ((VariableToken)tok).Value = TokenFactory.NewToken((Number)value);
-                    return true;
+                    found = true;
                 }
             }
-            return false;
+            return found;
         }
 
         /// <summary>
