@@ -37,12 +37,11 @@ namespace MathEngine.Functions
         }
 
         /// <summary>
-        /// Takes the root of the percent figure, not of its fraction value, so the result differs
-        /// from rooting the decimal.
+        /// Takes the root of the fraction value and returns it as a percent figure.
         /// </summary>
         public static Percent Proc(Percent a)
         {
-            return new Percent(Root.Proc(a.PercentNumber, 7));
+            return new Percent(Root.Proc(a.PercentNumber / 100, 7) * 100);
         }
 
         public static Qunit Proc(Qunit a)
@@ -87,8 +86,8 @@ namespace MathEngine.Functions
 
         public static Percent Proc(Percent a)
         {
-            // Works on the percent figure, like Root7.
-            return new Percent(Root.Proc(a.PercentNumber, 6));
+            // Works on the fraction value, like Root7.
+            return new Percent(Root.Proc(a.PercentNumber / 100, 6) * 100);
         }
 
         public static Qunit Proc(Qunit a)

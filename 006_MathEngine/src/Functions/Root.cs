@@ -57,9 +57,8 @@ namespace MathEngine.Functions
         /// <returns></returns>
         public static Percent Proc(Percent a)
         {
-            // The root is taken of PercentNumber and wrapped in a new Percent. Example: if
-            // PercentNumber is 512, the ninth root is 2.
-            return new Percent(Root.Proc(a.PercentNumber, 9));
+            // The root is taken of the fraction value and wrapped in a new Percent, as in Root7.
+            return new Percent(Root.Proc(a.PercentNumber / 100, 9) * 100);
         }
         /// <summary>
         /// (<paramref name="a"/>^(1 / 9))
@@ -121,8 +120,8 @@ namespace MathEngine.Functions
         /// <returns></returns>
         public static Percent Proc(Percent a)
         {
-            // Example: if PercentNumber is 256, the eighth root is 2.
-            return new Percent(Root.Proc(a.PercentNumber, 8));
+            // The root is taken of the fraction value, as in Root7.
+            return new Percent(Root.Proc(a.PercentNumber / 100, 8) * 100);
         }
         /// <summary>
         /// (<paramref name="a"/>^(1 / 8))

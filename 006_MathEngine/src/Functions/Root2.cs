@@ -51,9 +51,8 @@ namespace MathEngine.Functions
 
         public static Percent Proc(Percent a)
         {
-            // The root is taken of PercentNumber, the percent-scale figure, so 16% becomes 4%, not
-            // the root of 0.16.
-            return new Percent(Math.Sqrt(a.PercentNumber));
+            // The root is taken of the fraction value, so 16% becomes 40%, the root of 0.16.
+            return new Percent(Math.Sqrt(a.PercentNumber / 100) * 100);
         }
 
         public static Qunit Proc(Qunit a)

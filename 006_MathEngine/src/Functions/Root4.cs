@@ -49,8 +49,8 @@ namespace MathEngine.Functions
 
         public static Percent Proc(Percent a)
         {
-            // The root is taken of the percent-scale figure, so 16% becomes 2%.
-            return new Percent(Root.Proc(a.PercentNumber, 4));
+            // The root is taken of the fraction value, so 0.16% becomes 20%.
+            return new Percent(Root.Proc(a.PercentNumber / 100, 4) * 100);
         }
 
         public static Qunit Proc(Qunit a)
