@@ -180,7 +180,7 @@ namespace MathEngine.Functions
     /// <param name="n">The number to be chopped.</param>
     /// <param name="decimalPlaces">The amount of digits to cut off before (10 99% of the time).</param>
     /// <returns>The recalculated number.</returns>
-    public static double FixRoundingError(double n, int decimalPlaces = RoundingErrorDecimalPlaces) => Math.Round(n, RoundingErrorDecimalPlaces, MidpointRounding.ToEven);
+    public static double FixRoundingError(double n, int decimalPlaces = RoundingErrorDecimalPlaces) => Math.Round(n, decimalPlaces, MidpointRounding.ToEven);
 
     /// <summary>
     /// This function is to be tested when more higher-precision math is being investigated or confirmed.
