@@ -3,6 +3,7 @@ using MathEngine.Tokens.LiteralTokens;
 using MathEngine.Tokens.ScopeTokens;
 using MathEngine.TokenDataStructures;
 using System;
+using System.Collections.Generic;
 using MathEngine.DataTypes;
 
 namespace MathEngine.Functions
@@ -53,9 +54,11 @@ namespace MathEngine.Functions
             // parses the expression.
             NumberLiteralToken low = TokenFactory.NewToken((Number)double.Parse(lower));
             // must push back 'i' value
+            if (scope == null)
+                scope = new ScopeList();
             scope.Add(new VariableToken(IndexName, lower, low, SpecificType.Number));
             // The index variable is added to scope before parsing so the parser resolves "i" as a
-            // variable. A null scope throws on the Add call above.
+            // variable. A null scope is replaced by a new, empty one above.
             TokenList parsedExpression = MathX.Parse(expression, dictionary, scope);
             // double.Parse uses the current culture and throws on text that is not a number.
             return Proc(double.Parse(lower), double.Parse(upper), parsedExpression, dictionary, mode);
@@ -74,15 +77,20 @@ namespace MathEngine.Functions
         {
             // need index to hit scoping variables.
             int indexOfIndex = GetIndexOfIndexVariable(parsedExpression);
-            // The loop runs while i is below upper, so upper itself is excluded; for lower 1 and
-            // upper 4, i takes the values 1, 2 and 3.
+            List<int> indices = new List<int>();
+            for (int t = indexOfIndex; t < parsedExpression.Count; t++)
+                if (parsedExpression[t].Lexeme == IndexName)
+                    indices.Add(t);
+            // The loop runs while i is at most upper, so upper itself is included; for lower 1 and
+            // upper 4, i takes the values 1, 2, 3 and 4.
             double i = lower;
             double answer = 0;
-            while (i < upper)
+            while (i <= upper)
             {
                 // scope must be updated to move index
 
-                parsedExpression[indexOfIndex] = TokenFactory.NewToken((Number)i);
+                foreach (int t in indices)
+                    parsedExpression[t] = TokenFactory.NewToken((Number)i);
 
                 // The index always steps by 1, so a fractional lower bound keeps its fraction, for
                 // example 0.5, 1.5, and so on.
