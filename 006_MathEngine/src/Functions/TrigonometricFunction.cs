@@ -460,8 +460,8 @@ namespace MathEngine.Functions
 
             if (mode == AngleUnit.Radian)
                 return value;
-            // Unlike Cos, the mode conversion here is applied to the computed value, not to x.
-            return UnitConverter.RadianFrom(value, mode);
+            // As in Cos, the mode conversion is applied to x, which is then evaluated in radians.
+            return Proc(UnitConverter.RadianFrom(x, mode));
         }
 
         /// <summary>
@@ -476,9 +476,8 @@ namespace MathEngine.Functions
 
             if (mode == AngleUnit.Radian)
                 return value;
-            // value is cast to double because this RadianFrom call takes a double. The result
-            // converts back to Number on return.
-            return UnitConverter.RadianFrom((double)value, mode);
+            // x is converted to radians and evaluated through the radian path.
+            return Proc(UnitConverter.RadianFrom(x, mode));
         }
 
         /// <summary>
@@ -618,8 +617,8 @@ namespace MathEngine.Functions
 
             if (mode == AngleUnit.Radian)
                 return value;
-            // As in Coth, the mode conversion is applied to the result.
-            return UnitConverter.RadianFrom(value, mode);
+            // As in Coth, the mode conversion is applied to x.
+            return Proc(UnitConverter.RadianFrom(x, mode));
         }
 
         /// <summary>
@@ -634,7 +633,7 @@ namespace MathEngine.Functions
 
             if (mode == AngleUnit.Radian)
                 return value;
-            return UnitConverter.RadianFrom((double)value, mode);
+            return Proc(UnitConverter.RadianFrom(x, mode));
         }
 
         /// <summary>
@@ -774,8 +773,8 @@ namespace MathEngine.Functions
 
             if (mode == AngleUnit.Radian)
                 return value;
-            // The mode conversion is applied to the result, as in Coth and Csch.
-            return UnitConverter.RadianFrom(value, mode);
+            // The mode conversion is applied to x, as in Coth and Csch.
+            return Proc(UnitConverter.RadianFrom(x, mode));
         }
 
         /// <summary>
@@ -790,7 +789,7 @@ namespace MathEngine.Functions
 
             if (mode == AngleUnit.Radian)
                 return value;
-            return UnitConverter.RadianFrom((double)value, mode);
+            return Proc(UnitConverter.RadianFrom(x, mode));
         }
 
         /// <summary>
