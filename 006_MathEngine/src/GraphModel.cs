@@ -79,12 +79,12 @@ namespace MathEngine
         this.YLayout = yLayout;
 
         // Zero positions must be computed before Min and Max, which count cells from them.
-        X_Center = Get_Vertical_Center();
+        X_Center = Get_Horizontal_Center();
         X_Zero = Get_X_Zero();
         X_Max = Get_X_Max();
         X_Min = Get_X_Min();
 
-        Y_Center = Get_Horizontal_Center();
+        Y_Center = Get_Vertical_Center();
         Y_Zero = Get_Y_Zero();
         Y_Max = Get_Y_Max();
         Y_Min = Get_Y_Min();
