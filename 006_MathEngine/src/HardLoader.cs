@@ -132,7 +132,7 @@ namespace MathEngine
             dictionary.Add(new FunctionToken("<", MinorType.Infix, SpecificType.logical, new Functions.Relational.LesserThan(), FunctSyntax.InfixOnly, false));
             dictionary.Add(new FunctionToken(">=", MinorType.Infix, SpecificType.logical, new Functions.Relational.GreaterThanOrEqual(), FunctSyntax.InfixOnly, false));
             dictionary.Add(new FunctionToken("<=", MinorType.Infix, SpecificType.logical, new Functions.Relational.LesserThanOrEqual(), FunctSyntax.InfixOnly, false));
-            dictionary.Add(new FunctionToken("↓", MinorType.Infix, SpecificType.logical, new Functions.Relational.NotEqual(), FunctSyntax.InfixOnly, false));
+            dictionary.Add(new FunctionToken("↓", MinorType.Infix, SpecificType.logical, new Functions.Logical.Nor(), FunctSyntax.InfixOnly, false));
         }
 
         public static void LoadFunctions(NamedTokenDictionary dictionary)
