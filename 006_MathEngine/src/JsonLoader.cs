@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Net;
+using System.Globalization;
 using System.Windows;
 using MathEngine.TokenDataStructures;
 using MathEngine.Tokens.DictionaryTokens;
@@ -281,11 +282,11 @@ namespace MathEngine
                 var crypto = JsonConvert.DeserializeObject<CryptonatorRoot>(json);
 
                 // Each coin is added twice, under the ticker's base symbol and under its full
-                // name, with the USD price parsed in the current culture.
-                var unit = TokenFactory.UnitToken(crypto.Ticker.ToString(), Double.Parse(crypto.Ticker.Price), QuantityTool.MoneyQuantity);
+                // name, with the USD price parsed in the invariant culture.
+                var unit = TokenFactory.UnitToken(crypto.Ticker.ToString(), Double.Parse(crypto.Ticker.Price, CultureInfo.InvariantCulture), QuantityTool.MoneyQuantity);
                 dictionary.Add(unit);
 
-                unit = TokenFactory.UnitToken(name, Double.Parse(crypto.Ticker.Price), QuantityTool.MoneyQuantity);
+                unit = TokenFactory.UnitToken(name, Double.Parse(crypto.Ticker.Price, CultureInfo.InvariantCulture), QuantityTool.MoneyQuantity);
                 dictionary.Add(unit);
             }
             catch (Exception e)
