@@ -34,8 +34,8 @@ namespace MathEngine
             if(cut.Length != 3) { throw new Exception("MathEngine(Z): Invalid function definition."); } 
             
             var name = cut[0];
-            // Parameter names are not trimmed, so "x, y" yields " y" as the second name.
-            var variableList = cut[1].Split(new char[] { ',' });
+            // Parameter names are trimmed, so "x, y" yields "y" as the second name.
+            var variableList = cut[1].Split(new char[] { ',' }).Select(v => v.Trim()).ToArray();
             var result = RegexTool.Clean(cut[2]);
 
             if (scope == null)
@@ -60,7 +60,7 @@ namespace MathEngine
             if (cut.Length != 3) { throw new Exception("MathX: Invalid function definition."); }
 
             var name = cut[0];
-            var variableList = cut[1].Split(new char[] { ',' });
+            var variableList = cut[1].Split(new char[] { ',' }).Select(v => v.Trim()).ToArray();
             var result = RegexTool.Clean(cut[2]);
 
             ScopeList scope = Scoper.BuildScope(page);
@@ -68,19 +68,18 @@ namespace MathEngine
             foreach (var varName in variableList)
             { scope.AddOrUpdate(new VariableToken(varName, null, new NumberLiteralToken((Number)0d), SpecificType.Number)); }
 
-            // The whole line, name and "=" included, is lexed here rather than only the body,
-            // unlike the other overload.
+            // The whole line, name and "=" included, is lexed here for display; the function's
+            // postfix list is built from the body only, as in the other overload.
             TokenList tokens = Lex1.Do(text.ToCharArray(), dictionary, scope);
             Lex2.Do(tokens);
             Lex3.Do(tokens);
             Lex4.Do(tokens);
 
-            // The copy is taken before LexFinale so the line keeps the tokens as lexed for
-            // display, while the postfix list gets the finished form.
+            // The line keeps the tokens as lexed for display, while the postfix list is built
+            // from the body alone.
             TokenList lexed = tokens.DeepClone();
 
-            LexFinale.Do(tokens);
-            tokens = InfixToPostfix.Do(tokens);
+            tokens = InfixToPostfix.Do(MathCore.Lex(result.ToCharArray(), dictionary, scope));
 
             FunctionExpressionLine line = new FunctionExpressionLine(new FunctionDefinitionToken(new FunctionUserDefined(name, variableList, result, tokens), scope), -1)
             {
@@ -92,7 +91,7 @@ namespace MathEngine
             // point list and the function built above is not returned.
             if (page.EvalMode == EvalMode.Graphing && GraphSettings.PlotFunctionDefinitions)
             {
-                List<Vector2D> points = EvalFunctionDefinitionForGraphing(text, dictionary);
+                List<Vector2D> points = EvalFunctionDefinitionForGraphing(text, dictionary, page);
                 return new LoopLine(text, null, points) { LexTokens = lexed, Text = text };
             }
 
@@ -104,18 +103,23 @@ namespace MathEngine
         public static MathPageLine EvalVariableAssignmentReturnMathLine(string text, NamedTokenDictionary dictionary, MathPage page)
         {
             string name, expression;
-            // Assignment may be written with "=", " is ", " was " or ": "; only when exactly two
-            // pieces result is the left side the name.
+            // Assignment may be written with "=", " is ", " was " or ": "; the left side of the
+            // first of them is the name, unless the line holds the arrow form "expr -> name".
             string[] cut = Regex.Split(text, @"\=| is | was |: ");
             if (cut.Length == 2)
             {
                 name = cut[0];
                 expression = cut[1];
             }
+            else if (!text.Contains("->"))
+            {
+                cut = new Regex(@"\=| is | was |: ").Split(text, 2);
+                name = cut[0];
+                expression = cut[1];
+            }
             else
             {
-                // Otherwise the arrow form "expr -> name" is assumed, with the name on the right;
-                // text without "->" leaves one piece and the index 1 throws.
+                // Otherwise the arrow form "expr -> name" is assumed, with the name on the right.
                 cut = Regex.Split(text, "->");
                 name = cut[1];
                 expression = cut[0];
@@ -318,9 +322,10 @@ namespace MathEngine
 
         public static MathPageLine EvalAndReturnMathLine_ConvertResultToVectorWhenAble(string text, NamedTokenDictionary dictionary, MathPage page)
         {
-            // The cast throws when evaluation failed, because a bad statement is returned in that
-            // case.
-            ExpressionLine line = (ExpressionLine)EvalAndReturnMathLine(text, dictionary, page);
+            // When evaluation failed a bad statement is returned as is.
+            MathPageLine evaluated = EvalAndReturnMathLine(text, dictionary, page);
+            ExpressionLine line = evaluated as ExpressionLine;
+            if (line == null) { return evaluated; }
             
             var output = line.MathOutput.Result;
             TokenList lexTokensNoStructureTokens = line.LexTokens.DeepClone();
@@ -483,9 +488,9 @@ namespace MathEngine
 
         public static MathPageLine EvalSummationAndReturnMathLine(string text, NamedTokenDictionary dictionary, string variable = "i")
         { 
-            // The text splits at "(", "," and ")", so "sum(i^2,1,5)" gives the expression, the
-            // start 1 and the end 5; a comma or parenthesis inside the expression breaks this.
-            string[] tempCut = Regex.Split(text, @"\(|\,|\)");
+            // The text splits at the first "(", the last two commas and the closing ")", so
+            // "sum(i^2,1,5)" gives the expression, the start 1 and the end 5.
+            string[] tempCut = Regex.Split(text, RegexTool.SplitLoopArguments);
             string expression = tempCut[1];
             double startIndex = double.Parse(tempCut[2]);
             double endIndex = double.Parse(tempCut[3]);
@@ -504,7 +509,7 @@ namespace MathEngine
 
         public static Number EvalProductLoopAndReturnMathLine(string text, NamedTokenDictionary dictionary, string variable = "i")
         {
-            string[] tempCut = Regex.Split(text, @"\(|\,|\)");
+            string[] tempCut = Regex.Split(text, RegexTool.SplitLoopArguments);
             string expression = tempCut[1];
             double startIndex = double.Parse(tempCut[2]);
             double endIndex = double.Parse(tempCut[3]);
