@@ -116,12 +116,13 @@ namespace MathEngine.TokenDataStructures
         }
 
         /// <summary>
-        /// Count is not reset here, so after Clear it still reports the old total.
+        /// Count is reset here, so after Clear it reports zero.
         /// </summary>
         public void Clear()
         {
             foreach (NamedTokenList nl in ChainArray)
                 nl.Clear();
+            Count = 0;
         }
 
         public override string ToString()
