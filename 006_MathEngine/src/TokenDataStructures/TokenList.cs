@@ -23,7 +23,10 @@ namespace MathEngine.TokenDataStructures
             {
                 if (item.Lexeme == variableName)
                 {
-                    (item as VariableToken).Value = value;
+                    var variable = item as VariableToken;
+                    if (variable == null)
+                        return false;
+                    variable.Value = value;
                     return true;
                 }
             }
@@ -138,17 +141,23 @@ namespace MathEngine.TokenDataStructures
 
         public void Add(string lexeme, Number value)
         {
-            this.Add(new NumberLiteralToken(lexeme, value));
+            this.Add(new NumberLiteralToken(lexeme, value), EndOfLastToken());
         }
 
         public void Add(string lexeme, Vector2D value)
         {
-            this.Add(new Vector2DLiteralToken(lexeme, value));
+            this.Add(new Vector2DLiteralToken(lexeme, value), EndOfLastToken());
         }
 
         public void Add(string lexeme, Vector3D value)
         {
-            this.Add(new Vector3DLiteralToken(lexeme, value));
+            this.Add(new Vector3DLiteralToken(lexeme, value), EndOfLastToken());
+        }
+
+        private int EndOfLastToken()
+        {
+            int last = TokenStartPositions.Count - 1;
+            return last >= 0 ? TokenStartPositions[last] + TokenLengths[last] : 0;
         }
 
         /// <summary>
@@ -417,7 +426,8 @@ namespace MathEngine.TokenDataStructures
                 HasCount = this.HasCount,
                 HasSubcount = this.HasSubcount,
                 HasAverage = this.HasAverage,
-                TokenStartPositions = this.TokenStartPositions,
+                TokenStartPositions = new List<int>(this.TokenStartPositions),
+                TokenLengths = new List<int>(this.TokenLengths),
             };
         }
     }
