@@ -3,7 +3,7 @@ using System;
 namespace MathEngine.Tokens.LiteralTokens
 {
     /// <summary>
-    /// Literal for text; Value is never set by this constructor, so it stays null until assigned.
+    /// Literal for text; Value is set from the lexeme by this constructor.
     /// </summary>
     [System.Serializable]
     public class StringLiteralToken : LiteralToken
@@ -12,7 +12,7 @@ namespace MathEngine.Tokens.LiteralTokens
 
         public StringLiteralToken(String lexeme) : base(lexeme, SpecificType.String)
         {
-
+            Value = lexeme;
         }
 
         /// <summary>
