@@ -116,13 +116,13 @@ namespace MyToolBox
 
 
         /// <summary>
-        /// Channels are not clamped, so a factor above 1 can push a channel past 255, and
-        /// Color.FromArgb then throws.
+        /// Channels are capped at 255, so a factor above 1 cannot push a channel past 255 and
+        /// make Color.FromArgb throw.
         /// </summary>
         public Color AdjustBrightness(Color color, double brightnessFactor)
         {
             // Create a new Color object with the adjusted brightness
-            return Color.FromArgb(color.A, (int)(color.R * brightnessFactor), (int)(color.G * brightnessFactor), (int)(color.B * brightnessFactor));
+            return Color.FromArgb(color.A, Math.Min(255, (int)(color.R * brightnessFactor)), Math.Min(255, (int)(color.G * brightnessFactor)), Math.Min(255, (int)(color.B * brightnessFactor)));
         }
 
         /// <summary>
