@@ -33,9 +33,8 @@ namespace MyToolBox
         {
             int current_line = GetCurrentLineIndex(tb);
 
-            // current_line is 1-based, so current_line + 1 refers to the line two after the
-            // caret's 0-based line. The -2 assumes a two-character line break.
-            return tb.GetCharacterIndexFromLineIndex(current_line + 1) - 2;
+            // current_line is 1-based, so current_line - 1 is the caret's 0-based line.
+            return tb.GetLastCharacterIndexFromLine(current_line - 1);
         }
 
         // Method 4: Return last index from a line.
@@ -106,7 +105,7 @@ namespace MyToolBox
         public static char[] Trim(this char[] x)
         {
             // An all-whitespace array leaves start at the last index and end at -1. The new length
-            // is then negative, so it throws. An empty array gives a length of 0.
+            // is then clamped to 0. An empty array gives a length of 0.
             int start, end;
 
             // find starting point.
@@ -118,7 +117,7 @@ namespace MyToolBox
                 if (char.IsWhiteSpace(x[end]) == false) break;
 
             int j = 0;
-            char[] trimmed = new char[end - start + 1];
+            char[] trimmed = new char[Math.Max(end - start + 1, 0)];
             for (int i = start; i <= end; i++)
             {
                 trimmed[j] = x[i];
@@ -410,8 +409,8 @@ namespace MyToolBox
                 return "cannot have 0 base";
             while (deci > 0)
             {
-                // The int cast on deci overflows for values above int.MaxValue.
-                char sd = newBase.ToCharArray().ElementAt((int)deci % nbase);
+                // The remainder is taken on the double before the int cast.
+                char sd = newBase.ToCharArray().ElementAt((int)(deci % nbase));
                 x = sd.ToString() + x;
                 // For example, 255 in Hex gives 255%16=15 → 'f', then 15 → 'f', so the result is
                 // "ff".
@@ -428,9 +427,13 @@ namespace MyToolBox
             for (int i = vsize - 1; i >= 0; i--)
             {
                 string cc = value.Substring(i, 1);
-                // A character not in theBase gives -1, which silently subtracts from the result
-                // instead of throwing.
+                // A character not in theBase is looked up again in lower case, and throws if still
+                // not found.
                 int index = theBase.IndexOf(cc);
+                if (index < 0)
+                    index = theBase.IndexOf(cc.ToLowerInvariant());
+                if (index < 0)
+                    throw new ArgumentException("XToDeci: Character is not a digit of the base.");
                 // This reduces to pow-1 = vsize-1-i, the place value of the digit, for example
                 // "ff" → 15*16 + 15 = 255.
                 int pow = vsize - 1 - i + 1;
