@@ -58,9 +58,9 @@ public partial class CustomConstantsWindow : Window
         // form used for the SI unit lookup.
         String dimension = DimensionField.Text.Replace(" ", ""); // remove all spaces
 
-        // The line "name,value,dimension" is added to the last saved text, not to the box. Unsaved
-        // edits in the box are replaced by this text and then written to the file.
-        ConstantsTextBoxSavedText += Environment.NewLine + String.Format(@"{0},{1},{2}", name, value, dimension);
+        // The line "name,value,dimension" is added to the text in the box, including unsaved
+        // edits, and the result is written to the file.
+        ConstantsTextBoxSavedText = CustomConstantsTextBox.Text + Environment.NewLine + String.Format(@"{0},{1},{2}", name, value, dimension);
         CustomConstantsTextBox.Text = ConstantsTextBoxSavedText;
         // Writing the file also reloads the dictionary, so the new constant can be used at once.
         // Because the box now equals the snapshot, Save is disabled again.

@@ -56,9 +56,9 @@ namespace MathPadUI.GUI.CustomData
             // as "SomeName".
             string dimension = DimensionField.Text.Replace(" ", "");
             // One entry per line in name,value,dimension order, e.g. "ft2,0.3,SomeName".
-            UnitsTextBoxSavedText += Environment.NewLine + string.Format("{0},{1},{2}", name, value, dimension);
+            UnitsTextBoxSavedText = CustomUnitsTextBox.Text + Environment.NewLine + string.Format("{0},{1},{2}", name, value, dimension);
 
-            // The box is rebuilt from the saved text, so edits not yet saved are replaced. It
+            // The entry is added to the text in the box, edits not yet saved included. The box
             // equals the baseline, so Save stays disabled.
             CustomUnitsTextBox.Text = UnitsTextBoxSavedText;
             // The entry is written and reloaded at once, without the Save button.
