@@ -90,7 +90,7 @@ namespace PeriodicTable.Code
                 3200, new Density(8.96)));
             Atoms.Add(new Atom(30, "Zinc", "Zn", 65.39, ElementGroup.TransitionMetal, "2-8-18-2", 692.68,
                 1180, new Density(7.14)));
-            Atoms.Add(new Atom(31, "Gallium", "Ga", 69.723, ElementGroup.PostTransitionMetal, "2-8-13-3", 302.91,
+            Atoms.Add(new Atom(31, "Gallium", "Ga", 69.723, ElementGroup.PostTransitionMetal, "2-8-18-3", 302.91,
                 2477, new Density(5.907)));
             Atoms.Add(new Atom(32, "Germanium", "Ge", 72.64, ElementGroup.Metalloid, "2-8-18-4", 1211.4, 3093,
                 new Density(5.323)));
@@ -182,7 +182,7 @@ namespace PeriodicTable.Code
                 3290, 5731, new Density(16.6)));
             Atoms.Add(new Atom(74, "Tungsten", "W", 183.84, ElementGroup.TransitionMetal, "2-8-18-32-12-2",
                 3695, 5828, new Density(19.3)));
-            Atoms.Add(new Atom(75, "Rhenium", "Re", 186.207, ElementGroup.TransitionMetal, "2-8-18-15-1",
+            Atoms.Add(new Atom(75, "Rhenium", "Re", 186.207, ElementGroup.TransitionMetal, "2-8-18-32-13-2",
                 3459, 5869, new Density(21)));
             Atoms.Add(new Atom(76, "Osmium", "Os", 190.23, ElementGroup.TransitionMetal, "2-8-18-32-14-2",
                 3306, 5285, new Density(22.4)));
@@ -202,7 +202,7 @@ namespace PeriodicTable.Code
                 544.4, 1837, new Density(9.8)));
             Atoms.Add(new Atom(84, "Polonium", "Po", 209, ElementGroup.Metalloid, "2-8-18-32-18-6", 527, 1235,
                 new Density(9.4)));
-            Atoms.Add(new Atom(85, "Astatine", "At", 120, ElementGroup.Halogen, "2-8-18-32-18-7", 575, 610,
+            Atoms.Add(new Atom(85, "Astatine", "At", 210, ElementGroup.Halogen, "2-8-18-32-18-7", 575, 610,
                 new Density(6.35)));
             Atoms.Add(new Atom(86, "Radon", "Rn", 222, ElementGroup.NobleGas, "2-8-18-32-18-8", 202,
                 211.3, new Density(0.00973)));
