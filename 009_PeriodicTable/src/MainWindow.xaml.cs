@@ -1251,7 +1251,7 @@ namespace PeriodicTable
             button6.Background = color;
             button7.Background = color;
             button8.Background = color;
-            button9.Background = color;
+            button10.Background = color;
             button12.Background = color;
             button14.Background = color;
             button16.Background = color;
