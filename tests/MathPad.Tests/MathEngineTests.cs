@@ -25,6 +25,11 @@ namespace MathPad.Tests
             Assert.Equal("2", Engine.Result("root6(64)"));
             Assert.Equal("10", Engine.Result("ncr(5,2)"));
             Assert.Equal("20", Engine.Result("npr(5,2)"));
+            Assert.Equal("2.6525285981219107E+32", Engine.Result("30!"));
+            Assert.Equal("0", Engine.Result("isprime(-9)"));
+            Assert.Equal("0", Engine.Result("isprime(2.5)"));
+            Assert.Equal("True", Engine.Result("false ↓ false"));
+            Assert.Equal("-3", Engine.Result("rotl(-2,1)"));
         }
 
         [Fact]
@@ -32,6 +37,10 @@ namespace MathPad.Tests
         {
             Assert.Equal("10", Engine.Result("20% of 50"));
             Assert.Equal("$40.8", Engine.Result("$34 + 20%"));
+            Assert.Equal("20", Engine.Result("200 * 10%"));
+            Assert.Equal("20 m", Engine.Result("200 m * 10%"));
+            Assert.Equal("20%", Engine.Result("change(50%,60%)"));
+            Assert.Equal("40%", Engine.Result("sqrt(16%)"));
         }
 
         [Fact]
@@ -45,6 +54,7 @@ namespace MathPad.Tests
         {
             Assert.Equal("<5,7,9>", Engine.Result("<1,2,3>+<4,5,6>"));
             Assert.Equal("<2,4,6>", Engine.Result("2*<1,2,3>"));
+            Assert.Equal("<1.5,2.5>", Engine.Result("<1,2> + 50%"));
         }
 
         [Fact]
@@ -53,6 +63,8 @@ namespace MathPad.Tests
             Assert.Equal("5000 m", Engine.Result("5 km to m"));
             Assert.Equal("212 Fahrenheit", Engine.Result("100 Celsius to Fahrenheit"));
             Assert.Equal("10 pints", Engine.Result("1 gallon + 4 cups in pints"));
+            Assert.Equal("0.2 m⁻¹", Engine.Result("1 / 5 m"));
+            Assert.Equal("3 meter", Engine.Result("6 m² / 2 m"));
         }
 
         [Fact]
@@ -74,6 +86,7 @@ namespace MathPad.Tests
             var page = new MathPage(Engine.Dictionary);
             Engine.Eval("x = 5", page);
             Assert.Equal("15", Engine.Eval("3x", page).Result);
+            Assert.Equal("True", Engine.Eval("y = x == 5", page).Result);
         }
 
         [Fact]
@@ -81,6 +94,7 @@ namespace MathPad.Tests
         {
             Assert.Equal("10100", MathX.EvalSummationAndReturnMathLine("summation(2i,1,100)", Engine.Dictionary).Result);
             Assert.Equal("120", MathX.EvalProductLoopAndReturnMathLine("productloop(i,1,5)", Engine.Dictionary).ToString());
+            Assert.Equal("7", MathX.EvalSummationAndReturnMathLine("summation(max(i,2),1,3)", Engine.Dictionary).Result);
         }
 
         [Fact]

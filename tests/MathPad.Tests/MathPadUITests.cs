@@ -105,6 +105,7 @@ namespace MathPad.Tests
             {
                 Evaluator.Mode = AngleUnit.Degrees;
                 Assert.Equal("1", Engine.Result("sin(90)"));
+                Assert.Equal("1.5248686188", Engine.Result("coth(45)"));
             }
             finally
             {

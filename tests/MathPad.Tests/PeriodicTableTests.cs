@@ -1,3 +1,4 @@
+using System.Linq;
 using PeriodicTable.Code;
 using Xunit;
 
@@ -23,7 +24,10 @@ namespace MathPad.Tests
             PT table = new PT();
             Assert.Equal(118, table.Atoms.Count);
             for (int i = 0; i < table.Atoms.Count; i++)
+            {
                 Assert.Equal(i + 1, table.Atoms[i].Number);
+                Assert.Equal(i + 1, table.Atoms[i].ElectronShells.Split('-').Sum(int.Parse));
+            }
         }
     }
 }
