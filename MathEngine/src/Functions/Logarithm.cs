@@ -1,352 +1,294 @@
+using MathEngine.CustomExceptions;
 using MathEngine.DataTypes;
-using MathEngine.Tokens.LiteralTokens;
 using System;
 
 namespace MathEngine.Functions
 {
     /// <summary>
-    /// LogBase9(<paramref name="a"/>)
+    /// The logarithm function.
     /// </summary>
     [Serializable]
-    public class Logarithm9 : Function, INumberUnaryFunction, IQunitUnaryFunction
+    public class Logarithm : Function, INumberBinaryFunction
     {
+        public Logarithm() : base(1, ParamAmount.MONAD, ReturnType.NUMBER, FunctionName.FROM_OF)
+        { }
+
+
         /// <summary>
-        /// Returns a Number. The name is left unspecified, so it is not identified by FunctionName.
+        /// Math.Log(x, base) gives NaN for a negative x or a base of 1, and negative infinity for x
+        /// of 0, so none of these throw.
         /// </summary>
-        public Logarithm9() : base(precedence: 1, paramType: ParamAmount.Unary, returnType: ReturnType.Number, functionName: FunctionName.Unspecified) { }
-        public Number Process(Number a)
+        public Number Process(Number x, Number newBase)
         {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            return Proc(x, (double)newBase);
         }
 
-        // PROCEDURES
-        /// <summary>
-        /// LogBase9(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        public Number Process(Number a, Percent b)
         {
-            return Logarithm.Log9(a);
-        }
-        /// <summary>
-        /// LogBase9(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
-        {
-            // This overload relies on a Number overload of Logarithm.Log9, whose result is
-            // converted to Number.
-            return Logarithm.Log9(a);
-        }
-        /// <summary>
-        /// LogBase9(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
-        {
-            // Only the magnitude is transformed, so the result keeps the original unit.
-            return new Qunit(Logarithm.Log9(a.Value), a.Unit);
-        }
-    }
-    /// <summary>
-    /// LogBase8(<paramref name="a"/>)
-    /// </summary>
-    [Serializable]
-    public class Logarithm8 : Function, INumberUnaryFunction, IQunitUnaryFunction
-    {
-        /// <summary>
-        /// Same pattern as Logarithm9, with base 8.
-        /// </summary>
-        public Logarithm8() : base(precedence: 1, paramType: ParamAmount.Unary, returnType: ReturnType.Number, functionName: FunctionName.Unspecified) { }
-        public Number Process(Number a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            // A logarithm with a percent or quantity base is treated as undefined and rejected.
+            throw new InvalidMathException();
         }
 
-        // PROCEDURES
-        /// <summary>
-        /// LogBase8(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        public Qunit Process(Number a, Qunit b)
         {
-            return Logarithm.Log8(a);
-        }
-        /// <summary>
-        /// LogBase8(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
-        {
-            return Logarithm.Log8(a);
-        }
-        /// <summary>
-        /// LogBase8(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
-        {
-            // Only the magnitude is transformed, so the result keeps the original unit.
-            return new Qunit(Logarithm.Log8(a.Value), a.Unit);
-        }
-    }
-    /// <summary>
-    /// LogBase7(<paramref name="a"/>)
-    /// </summary>
-    [Serializable]
-    public class Logarithm7 : Function, INumberUnaryFunction, IQunitUnaryFunction
-    {
-        /// <summary>
-        /// Same pattern as Logarithm9, with base 7.
-        /// </summary>
-        public Logarithm7() : base(precedence: 1, paramType: ParamAmount.Unary, returnType: ReturnType.Number, functionName: FunctionName.Unspecified) { }
-        public Number Process(Number a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            throw new InvalidMathException();
         }
 
-        // PROCEDURES
         /// <summary>
-        /// LogBase7(<paramref name="a"/>)
+        /// Double version of the log function.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        /// <param name="x">The value to get the log of.</param>
+        /// <param name="newBase">The base to set.</param>
+        /// <returns>The log of x with a new base newBase.</returns>
+        public static double Proc(double x, double newBase)
         {
-            return Logarithm.Log7(a);
-        }
-        /// <summary>
-        /// LogBase7(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
-        {
-            return Logarithm.Log7(a);
-        }
-        /// <summary>
-        /// LogBase7(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
-        {
-            // Only the magnitude is transformed, so the result keeps the original unit.
-            return new Qunit(Logarithm.Log7(a.Value), a.Unit);
-        }
-    }
-    /// <summary>
-    /// LogBase6(<paramref name="a"/>)
-    /// </summary>
-    [Serializable]
-    public class Logarithm6 : Function, INumberUnaryFunction, IQunitUnaryFunction
-    {
-        /// <summary>
-        /// Same pattern as Logarithm9, with base 6.
-        /// </summary>
-        public Logarithm6() : base(precedence: 1, paramType: ParamAmount.Unary, returnType: ReturnType.Number, functionName: FunctionName.Unspecified) { }
-        public Number Process(Number a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            // Math.Log(x, newBase) computes ln(x) / ln(newBase); for example Math.Log(8, 2) is 3.
+            return Math.Log(x, newBase);
         }
 
-        // PROCEDURES
         /// <summary>
-        /// LogBase6(<paramref name="a"/>)
+        /// Number version of the log function.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        /// <param name="x">The value to get the log of.</param>
+        /// <param name="newBase">The base to set.</param>
+        /// <returns>The log of x with a new base newBase.</returns>
+        public static Number Proc(Number x, double newBase)
         {
-            return Logarithm.Log6(a);
-        }
-        /// <summary>
-        /// LogBase6(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
-        {
-            return Logarithm.Log6(a);
-        }
-        /// <summary>
-        /// LogBase6(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
-        {
-            // Only the magnitude is transformed, so the result keeps the original unit.
-            return new Qunit(Logarithm.Log6(a.Value), a.Unit);
-        }
-    }
-    /// <summary>
-    /// LogBase5(<paramref name="a"/>)
-    /// </summary>
-    [Serializable]
-    public class Logarithm5 : Function, INumberUnaryFunction, IQunitUnaryFunction
-    {
-        /// <summary>
-        /// Same pattern as Logarithm9, with base 5.
-        /// </summary>
-        public Logarithm5() : base(precedence: 1, paramType: ParamAmount.Unary, returnType: ReturnType.Number, functionName: FunctionName.Unspecified) { }
-        public Number Process(Number a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            return (Number)Math.Log(x, newBase);
         }
 
-        // PROCEDURES
         /// <summary>
-        /// LogBase5(<paramref name="a"/>)
+        /// Qunit version of the log function.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        /// <param name="x">The value to get the log of.</param>
+        /// <param name="newBase">The base to set.</param>
+        /// <returns>The log of x with a new base newBase.</returns>
+        public static Qunit Proc(Qunit x, double newBase)
         {
-            return Logarithm.Log5(a);
-        }
-        /// <summary>
-        /// LogBase5(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
-        {
-            return Logarithm.Log5(a);
-        }
-        /// <summary>
-        /// LogBase5(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
-        {
-            // Only the magnitude is transformed, so the result keeps the original unit.
-            return new Qunit(Logarithm.Log5(a.Value), a.Unit);
-        }
-    }
-    /// <summary>
-    /// LogBase4(<paramref name="a"/>)
-    /// </summary>
-    [Serializable]
-    public class Logarithm4 : Function, INumberUnaryFunction, IQunitUnaryFunction
-    {
-        /// <summary>
-        /// Same pattern as Logarithm9, with base 4.
-        /// </summary>
-        public Logarithm4() : base(precedence: 1, paramType: ParamAmount.Unary, returnType: ReturnType.Number, functionName: FunctionName.Unspecified) { }
-        public Number Process(Number a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            // The log is taken of the magnitude only, and the unit of x is carried over unchanged
+            // onto the result.
+            return new Qunit((Number)Math.Log(x.Value, newBase), x.Unit);
         }
 
-        // PROCEDURES
         /// <summary>
-        /// LogBase4(<paramref name="a"/>)
+        /// The natural logarithm.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The ln of x.</returns>
+        public static double Ln(double x)
         {
-            return Logarithm.Log4(a);
-        }
-        /// <summary>
-        /// LogBase4(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
-        {
-            return Logarithm.Log4(a);
-        }
-        /// <summary>
-        /// LogBase4(<paramref name="a"/>)
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
-        {
-            // Only the magnitude is transformed, so the result keeps the original unit.
-            return new Qunit(Logarithm.Log4(a.Value), a.Unit);
-        }
-    }
-    /// <summary>
-    /// LogBase3(<paramref name="a"/>)
-    /// </summary>
-    [Serializable]
-    public class Logarithm3 : Function, INumberUnaryFunction, IQunitUnaryFunction
-    {
-        /// <summary>
-        /// Same pattern as Logarithm9, with base 3.
-        /// </summary>
-        public Logarithm3() : base(precedence: 1, paramType: ParamAmount.Unary, returnType: ReturnType.Number, functionName: FunctionName.Unspecified) { }
-        public Number Process(Number a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            // Same result as Math.Log(x), the natural logarithm; Ln(Math.E) is 1.
+            return Math.Log(x, Math.E);
         }
 
-        // PROCEDURES
         /// <summary>
-        /// LogBase3(<paramref name="a"/>)
+        /// The log base 2.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log2(double x)
         {
-            return Logarithm.Log3(a);
+            return Math.Log(x, 2);
         }
+
         /// <summary>
-        /// LogBase3(<paramref name="a"/>)
+        /// The log base 3.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log3(double x)
         {
-            return Logarithm.Log3(a);
+            return Math.Log(x, 3);
         }
+
         /// <summary>
-        /// LogBase3(<paramref name="a"/>)
+        /// The log base 4.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log4(double x)
         {
-            // Only the magnitude is transformed, so the result keeps the original unit.
-            return new Qunit(Logarithm.Log3(a.Value), a.Unit);
+            return Math.Log(x, 4);
+        }
+
+        /// <summary>
+        /// The log base 5.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log5(double x)
+        {
+            return Math.Log(x, 5);
+        }
+
+        /// <summary>
+        /// The log base 6.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log6(double x)
+        {
+            return Math.Log(x, 6);
+        }
+
+        /// <summary>
+        /// The log base 7.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log7(double x)
+        {
+            return Math.Log(x, 7);
+        }
+
+        /// <summary>
+        /// The log base 8.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log8(double x)
+        {
+            return Math.Log(x, 8);
+        }
+
+        /// <summary>
+        /// The log base 9.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log9(double x)
+        {
+            return Math.Log(x, 9);
+        }
+
+        /// <summary>
+        /// The log base 10.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static double Log10(double x)
+        {
+            // Math.Log10 is used directly instead of Math.Log(x, 10), which avoids the extra
+            // division of two natural logs.
+            return Math.Log10(x);
+        }
+
+        /// <summary>
+        /// The natural logarithm for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The ln of x.</returns>
+        public static Number Ln(Number x)
+        {
+            return (Number)Math.Log(x, Math.E);
+        }
+
+        /// <summary>
+        /// The log base 2 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log2(Number x)
+        {
+            return (Number)Math.Log(x, 2);
+        }
+
+        /// <summary>
+        /// The log base 3 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log3(Number x)
+        {
+            return (Number)Math.Log(x, 3);
+        }
+
+        /// <summary>
+        /// The log base 4 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log4(Number x)
+        {
+            return (Number)Math.Log(x, 4);
+        }
+
+        /// <summary>
+        /// The log base 5 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log5(Number x)
+        {
+            return (Number)Math.Log(x, 5);
+        }
+
+        /// <summary>
+        /// The log base 6 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log6(Number x)
+        {
+            return (Number)Math.Log(x, 6);
+        }
+
+        /// <summary>
+        /// The log base 7 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log7(Number x)
+        {
+            return (Number)Math.Log(x, 7);
+        }
+
+        /// <summary>
+        /// The log base 8 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log8(Number x)
+        {
+            return (Number)Math.Log(x, 8);
+        }
+
+        /// <summary>
+        /// The log base 9 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log9(Number x)
+        {
+            return (Number)Math.Log(x, 9);
+        }
+
+        /// <summary>
+        /// The log base 10 for a number object.
+        /// </summary>
+        /// <param name="x">The value to get the log of.</param>
+        /// <returns>The log of x.</returns>
+        public static Number Log10(Number x)
+        {
+            return (Number)Math.Log10(x);
+        }
+
+        /// <summary>
+        /// The log of a in base b.
+        /// </summary>
+        /// <param name="a">The value to get the log of.</param>
+        /// <param name="b">The base.</param>
+        /// <returns>The log of a in base b.</returns>
+        public static double LogX(double a, double b)
+        {
+            return Math.Log(a, b);
+        }
+
+
+        public static Number LogX(Number a, Number b)
+        {
+            // Argument order is value first and base second, so LogX(100, 10) is 2.
+            return (Number)Math.Log(a, b);
         }
     }
 }

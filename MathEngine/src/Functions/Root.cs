@@ -1,137 +1,142 @@
+using MathEngine.CustomExceptions;
 using MathEngine.DataTypes;
-using MathEngine.Tokens.LiteralTokens;
 using System;
 
 namespace MathEngine.Functions
 {
     /// <summary>
-    /// (<paramref name="a"/>^(1 / 9))
+    /// The root function container.
     /// </summary>
     [Serializable]
-    public class Root9 : Function, INumberUnaryFunction, IQunitUnaryFunction
+    public class Root : Function, INumberBinaryFunction
     {
         /// <summary>
-        /// Arguments are positional: precedence 1, unary, returns Number, unspecified name.
+        /// This uses the base constructor that takes only the parameter amount, unlike the other
+        /// root containers.
         /// </summary>
-        public Root9() : base(1, ParamAmount.Unary, ReturnType.Number, FunctionName.Unspecified) { }
-        public Number Process(Number a)
+        public Root() : base(ParamAmount.DYADIC)
+        { }
+
+
+        public Number Process(Number a, Number b)
         {
-            return Proc(a);
-        }
-        /// <summary>
-        /// Percent is not part of the interfaces implemented here, so this overload is reached only
-        /// by a direct call.
-        /// </summary>
-        public Percent Process(Percent a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            return Proc(a, b);
         }
 
-        // PROCEDURES
-        /// <summary>
-        /// (<paramref name="a"/>^(1 / 9))
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        public Number Process(Number a, Percent b)
         {
-            return Root.Proc(a, 9);
-        }
-        /// <summary>
-        /// (<paramref name="a"/>^(1 / 9))
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
-        {
-            return Root.Proc(a, 9);
-        }
-        /// <summary>
-        /// (<paramref name="a"/>^(1 / 9))
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Percent Proc(Percent a)
-        {
-            // The root is taken of the fraction value and wrapped in a new Percent, as in Root7.
-            return new Percent(Root.Proc(a.PercentNumber / 100, 9) * 100);
-        }
-        /// <summary>
-        /// (<paramref name="a"/>^(1 / 9))
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
-        {
-            // Only the magnitude is rooted, so the result keeps the original unit.
-            return new Qunit(Root.Proc(a.Value, 9), a.Unit);
-        }
-    }
-    /// <summary>
-    /// (<paramref name="a"/>^(1 / 8))
-    /// </summary>
-    [Serializable]
-    public class Root8 : Function, INumberUnaryFunction, IQunitUnaryFunction
-    {
-        /// <summary>
-        /// Same pattern as Root9, with a root of 8.
-        /// </summary>
-        public Root8() : base(1, ParamAmount.Unary, ReturnType.Number, FunctionName.Unspecified) { }
-        public Number Process(Number a)
-        {
-            return Proc(a);
-        }
-        public Percent Process(Percent a)
-        {
-            return Proc(a);
-        }
-        public Qunit Process(Qunit a)
-        {
-            return Proc(a);
+            throw new InvalidMathException();
         }
 
-        // PROCEDURES
-        /// <summary>
-        /// (<paramref name="a"/>^(1 / 8))
-        /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static double Proc(double a)
+        public Qunit Process(Number a, Qunit b)
         {
-            return Root.Proc(a, 8);
+            throw new InvalidMathException();
+        }
+
+        /// <summary>
+        /// Double version.
+        /// </summary>
+        /// <param name="radicand">Value within the radical sighn.</param>
+        /// <param name="nth">The rrot degree.</param>
+        /// <returns>The result of the root operation.</returns>
+        public static double Proc(double radicand, double nth)
+        {
+            // The degree is truncated to an int before inverting, so a degree of 2.9 gives a
+            // square root; a degree below 1 in magnitude truncates to 0 and gives an exponent of
+            // infinity.
+            double initPow = 1d / (int)nth;
+            bool isFlip = false;
+            // this insures the correct result for negative values in the radicand
+            if(radicand < 0 && IsOdd.Proc(nth))
+            {
+                isFlip = true;
+                radicand *= -1;
+            }
+            // Math.Pow returns NaN for a negative base with a fractional exponent, so the sign is
+            // removed first and restored afterwards for odd degrees; cube root of -8 becomes
+            // -(8^(1/3)) = -2.
+            double result = Math.Pow(radicand, initPow);
+            if (isFlip)
+                result *= -1;
+            return result;
         }
         /// <summary>
-        /// (<paramref name="a"/>^(1 / 8))
+        /// Number version.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Number Proc(Number a)
+        /// <param name="radicand">Value within the radical sighn.</param>
+        /// <param name="nth">The rrot degree.</param>
+        /// <returns>The result of the root operation.</returns>
+        public static Number Proc(Number radicand, Number nth)
         {
-            return Root.Proc(a, 8);
+            // Same truncation and sign handling as the double version.
+            double initPow = 1d / (int)(Double)nth;
+
+            bool isFlip = false;
+            if (radicand < 0 && IsOdd.Proc(nth))
+            {
+                isFlip = true;
+                radicand *= -1;
+            }
+            double result = Math.Pow(radicand, initPow);
+            if (isFlip)
+                result *= -1;
+            return (Number)result;
         }
         /// <summary>
-        /// (<paramref name="a"/>^(1 / 8))
+        /// Number with int version.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Percent Proc(Percent a)
+        /// <param name="radicand">Value within the radical sighn.</param>
+        /// <param name="nth">The rrot degree.</param>
+        /// <returns>The result of the root operation.</returns>
+        public static Number Proc(Number radicand, int nth)
         {
-            // The root is taken of the fraction value, as in Root7.
-            return new Percent(Root.Proc(a.PercentNumber / 100, 8) * 100);
+            // An int degree of 0 makes the exponent infinity rather than throwing.
+            double initPow = 1d / nth;
+
+            bool isFlip = false;
+            if (radicand < 0 && IsOdd.Proc(nth))
+            {
+                isFlip = true;
+                radicand *= -1;
+            }
+            double result = Math.Pow(radicand, initPow);
+            if (isFlip)
+                result *= -1;
+            return (Number)result;
         }
         /// <summary>
-        /// (<paramref name="a"/>^(1 / 8))
+        /// Double with int version.
         /// </summary>
-        /// <param name="a"></param>
-        /// <returns></returns>
-        public static Qunit Proc(Qunit a)
+        /// <param name="radicand">Value within the radical sighn.</param>
+        /// <param name="nth">The rrot degree.</param>
+        /// <returns>The result of the root operation.</returns>
+        public static double Proc(double radicand, int nth)
         {
-            // Only the magnitude is rooted, so the result keeps the original unit.
-            return new Qunit(Root.Proc(a.Value, 8), a.Unit);
+            double initPow = 1d / nth;
+            bool isFlip = false;
+            if (radicand < 0 && IsOdd.Proc(nth))
+            {
+                isFlip = true;
+                radicand *= -1;
+            }
+
+            double result = Math.Pow(radicand, initPow);
+            if (isFlip)
+                result *= -1;
+            return result;
+        }
+
+        public static string[] CreateList(double radicand, int max)
+        {
+            // Indexes 0 and 1 are left null; entry i holds the i-th root. For example, max 3 gives
+            // {null, null, sqrt, cbrt}.
+            var list = new string[max < 0 ? 0 : max + 1];
+            for(int i = 2; i <= max; i++)
+            {
+                list[i] = Proc(radicand, i).ToString();
+            }
+
+            return list;
         }
     }
 }
