@@ -276,7 +276,7 @@ namespace MathEngine
             }
             else if (!text.Contains("->"))
             {
-                array = new Regex("\\=| is | was |: ").Split(text, 2);
+                array = new Regex(RegexTool.SplitVariableAssignment).Split(text, 2);
                 variable = array[0];
                 expression = array[1];
             }

@@ -113,7 +113,7 @@ namespace MathEngine
             }
             else if (!text.Contains("->"))
             {
-                cut = new Regex(@"\=| is | was |: ").Split(text, 2);
+                cut = new Regex(RegexTool.SplitVariableAssignment).Split(text, 2);
                 name = cut[0];
                 expression = cut[1];
             }
