@@ -322,8 +322,9 @@ namespace MathEngine
             var arguments = array[1].Split(',');
             var rhs = RegexTool.Clean(array[2]);
 
-            // Each argument is added to the shared scope with value 0 so the body lexes as
-            // variables. These entries stay in the scope after the definition.
+            // Each argument is added with value 0 to a copy of the shared scope, so the body lexes
+            // as variables and a user variable of the same name keeps its value.
+            scope = (ScopeList)scope.DeepClone();
             foreach(var variableName in arguments)
             {
                 scope.AddOrUpdate(new VariableToken(variableName, null, new NumberLiteralToken((Number)0d), SpecificType.Number));

@@ -28,6 +28,8 @@ namespace MathPad.Tests
             Assert.Contains("Length", calc.GetUnitCategoryNames());
             var meter = calc.ConvertUnitToAllOtherUnits("Length", "foot", 2).First(r => r.UnitName == "meter");
             Assert.Equal(0.6096, meter.GetResultingValueAsDouble(), 10);
+            var years = calc.ConvertUnitToAllOtherUnits("Time", "quindecennial", 1).First(r => r.UnitName == "year");
+            Assert.Equal(15, years.GetResultingValueAsDouble(), 10);
             var fahrenheit = calc.ConvertTemperatureUnitToAllOtherUnits("celsius", 100).First(r => r.UnitName == "fahrenheit");
             Assert.Equal(212, fahrenheit.GetResultingValueAsDouble(), 6);
         }

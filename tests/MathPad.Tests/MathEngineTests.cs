@@ -4,6 +4,8 @@ using System.Linq;
 using MathEngine;
 using MathEngine.CalcPadItems;
 using MathEngine.Calculators.FindEquationRoots;
+using MathEngine.Eval;
+using MathEngine.Functions;
 using MathEngine.Tokens.LiteralTokens;
 using Xunit;
 
@@ -30,6 +32,18 @@ namespace MathPad.Tests
             Assert.Equal("0", Engine.Result("isprime(2.5)"));
             Assert.Equal("True", Engine.Result("false ↓ false"));
             Assert.Equal("-3", Engine.Result("rotl(-2,1)"));
+            // Bitwise operators read as logic: any nonzero operand is true.
+            Function.UseBitwiseAsLogic = true;
+            try
+            {
+                Assert.Equal("0", Engine.Result("2 nand 2"));
+                Assert.Equal("0", Engine.Result("2 nor 0"));
+                Assert.Equal("0", Engine.Result("not 2"));
+            }
+            finally
+            {
+                Function.UseBitwiseAsLogic = false;
+            }
         }
 
         [Fact]
@@ -87,6 +101,13 @@ namespace MathPad.Tests
             Engine.Eval("x = 5", page);
             Assert.Equal("15", Engine.Eval("3x", page).Result);
             Assert.Equal("True", Engine.Eval("y = x == 5", page).Result);
+            Assert.True(MathX.Lex("total + 1", Engine.Dictionary, Scoper.BuildScope(page)).HasReservedVariable());
+
+            // A function whose argument shares a user variable's name leaves that variable as it was.
+            var calc = new CalcX();
+            calc.Scope.AddVariable_Number("x", "5");
+            calc.EvaluateFunctionDefinition("f(x)=x^2");
+            Assert.Equal("5", calc.EvaluateExpression("x").Result);
         }
 
         [Fact]
@@ -176,6 +197,8 @@ namespace MathPad.Tests
         {
             var line = Engine.Eval("#$%^&");
             Assert.Equal(MathLineType.Bad, line.Type);
+            // Refreshing a page that has not been evaluated yet.
+            new MathPage(Engine.Dictionary).RefreshEvaluation();
         }
     }
 }

@@ -161,14 +161,13 @@ namespace MathEngine.CalcPadItems
             ForceEvaluationOfFullPage(Text);
         }
         /// <summary>
-        /// Unlike EvaluateFullPage, exceptions are not caught here, so a single bad line aborts the
-        /// refresh and leaves the page partly filled.
+        /// As in EvaluateFullPage, a line that fails becomes a BadStatement, so one bad line does
+        /// not stop the refresh.
         /// </summary>
         private void ForceEvaluationOfFullPage(string text)
         {
-            // A null Text throws at the split below, because only the empty string is checked
-            // here.
-            if (text == string.Empty) { return; }
+            // A page that has not been evaluated yet has a null Text, and nothing to refresh.
+            if (string.IsNullOrEmpty(text)) { return; }
             Clear();
             Text = text;
             string[] texts = Regex.Split(text, SplitPattern);
@@ -177,14 +176,16 @@ namespace MathEngine.CalcPadItems
             {
                 for (int i = 0; i < texts.Length; i++)
                 {
-                    Add(EvaluateLine(texts[i]));
+                    try { Add(EvaluateLine(texts[i])); }
+                    catch (Exception e) { Add(new BadStatement(texts[i], "....", e.Message)); }
                 }
             }
             else // reverse way, bottom-up scope direction
             {
                 for (int i = texts.Length - 1; i >= 0; i--)
                 {
-                    Add(EvaluateLine(texts[i]));
+                    try { Add(EvaluateLine(texts[i])); }
+                    catch (Exception e) { Add(new BadStatement(texts[i], "....", e.Message)); }
                 }
                 Reverse();
             }

@@ -10,7 +10,7 @@ namespace MathEngine.Functions
     [Serializable]
     public class Logarithm : Function, INumberBinaryFunction
     {
-        public Logarithm() : base(1, ParamAmount.MONAD, ReturnType.NUMBER, FunctionName.FROM_OF)
+        public Logarithm() : base(1, ParamAmount.DYADIC, ReturnType.NUMBER, FunctionName.FROM_OF)
         { }
 
 

@@ -332,12 +332,12 @@ namespace MathEngine.TokenDataStructures
         }
 
         /// <summary>
-        /// Requires total, subtotal, count and average together. HasSubcount is not part of this
-        /// check.
+        /// True when any one of total, subtotal, count and average is used. Subcount sets HasCount
+        /// when lexed, so HasSubcount is not part of this check.
         /// </summary>
         public bool HasReservedVariable()
         {
-            return HasTotal && HasSubtotal && HasCount && HasAverage;
+            return HasTotal || HasSubtotal || HasCount || HasAverage;
         }
 
         public string ToStringTokenTypes()

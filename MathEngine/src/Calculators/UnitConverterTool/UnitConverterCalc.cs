@@ -447,7 +447,7 @@ namespace MathEngine.Calculators.UnitConverterTool
 			uoms.Add(new UnitOfMeasurement("fortnight", 1209600));
 			uoms.Add(new UnitOfMeasurement("novennial", 283824000));
 			uoms.Add(new UnitOfMeasurement("octennial", 252288000));
-			uoms.Add(new UnitOfMeasurement("quindecennial", 157680000));
+			uoms.Add(new UnitOfMeasurement("quindecennial", 473040000));
 			uoms.Add(new UnitOfMeasurement("septennial", 220752000));
 			uoms.Add(new UnitOfMeasurement("shake", 1e-8));
 			uoms.Add(new UnitOfMeasurement("sidereal day", 86164.091));

@@ -52,8 +52,8 @@ namespace MathEngine.Functions.LogicAndBitwise
 
         public static Number Proc_BitwiseLogic(Number a, Number b)
         {
-            // Yields 0 only when the ANDed value is exactly 1, e.g. 1 and 1; 3 and 3 gives 1.
-            return (Number)(((int)(double)a & (int)(double)b) == 1 ? 0d : 1d);
+            // Yields 0 only when both operands are nonzero (true), e.g. 2 and 2; 2 and 0 gives 1.
+            return (Number)(((int)(double)a != 0 && (int)(double)b != 0) ? 0d : 1d);
         }
     }
 }

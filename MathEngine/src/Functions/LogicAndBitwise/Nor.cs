@@ -52,8 +52,8 @@ namespace MathEngine.Functions.LogicAndBitwise
 
         public static Number Proc_BitwiseLogic(Number a, Number b)
         {
-            // Yields 0 only when the ORed value is exactly 1; 0 and 0 gives 1, 2 and 0 gives 1.
-            return (Number)(((int)(double)a | (int)(double)b) == 1 ? 0d : 1d);
+            // Yields 1 only when both operands are 0 (false); 0 and 0 gives 1, 2 and 0 gives 0.
+            return (Number)(((int)(double)a | (int)(double)b) != 0 ? 0d : 1d);
         }
     }
 }

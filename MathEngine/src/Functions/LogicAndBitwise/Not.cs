@@ -36,7 +36,7 @@ namespace MathEngine.Functions.LogicAndBitwise
 
         public static Number Proc(Number a)
         {
-            // In bitwise-as-logic mode only exactly 1 maps to 0; every other value maps to 1.
+            // In bitwise-as-logic mode a nonzero (true) value maps to 0, and 0 maps to 1.
             if (UseBitwiseAsLogic)
             {
                 return Proc_BitwiseLogic(a);
@@ -52,7 +52,7 @@ namespace MathEngine.Functions.LogicAndBitwise
 
         public static Number Proc_BitwiseLogic(Number a)
         {
-            return (Number)((double)a == 1 ? 0d : 1d);
+            return (Number)((int)(double)a != 0 ? 0d : 1d);
         }
     }
 }
