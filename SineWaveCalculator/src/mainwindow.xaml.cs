@@ -214,12 +214,16 @@ namespace SineWaveCalculator
             // Stays set until UpdateView returns, so the slider writes inside it do not re-enter.
             Locked = true;
 
-            string name = (sender as System.Windows.Controls.TextBox).Name;
+            var box = sender as System.Windows.Controls.TextBox;
+            string name = box.Name;
+            string text = box.Text;
+            int caret = box.CaretIndex;
             double value;
 
-            // Unparsable text leaves the wave unchanged, but UpdateView still rewrites every box
-            // from MySineWave.
-            if (double.TryParse((sender as System.Windows.Controls.TextBox).Text, out value))
+            // Unparsable text, such as a lone minus sign, leaves the wave unchanged. UpdateView
+            // rewrites every box from MySineWave, and the box being typed in then gets its own
+            // text and caret back, so "-" or "1." can be typed on.
+            if (double.TryParse(text, out value))
             {
                 switch (name)
                 {
@@ -239,6 +243,8 @@ namespace SineWaveCalculator
             }
 
             UpdateView();
+            box.Text = text;
+            box.CaretIndex = caret;
 
             Locked = false;
         }

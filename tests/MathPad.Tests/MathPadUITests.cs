@@ -1,4 +1,5 @@
 using System.Configuration;
+using System.Globalization;
 using System.IO;
 using MathEngine;
 using MathEngine.CalcPadItems;
@@ -25,7 +26,13 @@ namespace MathPad.Tests
             Assert.Equal(RoundMode.Chop, settings.View.RoundMode);
             settings.App.FontSize = 22;
             settings.View.RoundMode = RoundMode.Round;
+            OtherSettings.InsertAns = true;
+            // Saved under one regional format and read back under another.
+            var downloaded = new System.DateTime(2026, 4, 5, 10, 0, 0);
+            DataSettings.LastForexFileDownloadTime = downloaded;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
             settings.SaveSettings();
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
             Assert.True(File.Exists(PortableSettingsProvider.SettingsFilePath));
 
             foreach (var group in groups)
@@ -34,11 +41,15 @@ namespace MathPad.Tests
             nextRun.LoadSettings();
             Assert.Equal(22, nextRun.App.FontSize);
             Assert.Equal(RoundMode.Round, nextRun.View.RoundMode);
+            Assert.True(OtherSettings.InsertAns);
+            Assert.Equal(downloaded, DataSettings.LastForexFileDownloadTime);
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
 
             nextRun.ResetToDefault();
             Assert.Equal(16, nextRun.App.FontSize);
             Assert.Equal(16, View.Default.FontSize);
             Assert.Equal(RoundMode.Chop, nextRun.View.RoundMode);
+            Assert.False(OtherSettings.InsertAns);
         }
 
         [Fact]

@@ -2,6 +2,7 @@ using AppCore;
 using MathEngine;
 using MathEngine.Eval;
 using System;
+using System.Globalization;
 using System.Windows;
 
 namespace MathPadUI.Code
@@ -140,14 +141,14 @@ namespace MathPadUI.Code
             MathEngine.DataSettings.EnableCurrencyUnits = MathPadUI.Properties.Settings.Default.EnableCurrencyUnits;
 
             // An empty string means no download time was stored, and the engine value is left
-            // unchanged. Non-empty text is parsed with the current culture.
+            // unchanged. Non-empty text is parsed in the invariant culture it is saved in.
             var datetime_string = MathPadUI.Properties.Settings.Default.LastForexFileDownloadTime;
             if (datetime_string != "")
-                MathEngine.DataSettings.LastForexFileDownloadTime = DateTime.Parse(datetime_string);
+                MathEngine.DataSettings.LastForexFileDownloadTime = DateTime.Parse(datetime_string, CultureInfo.InvariantCulture);
 
             datetime_string = MathPadUI.Properties.Settings.Default.LastCryptoExchangeRatesFileDownloadTime;
             if (datetime_string != "")
-                MathEngine.DataSettings.LastCryptoFileDownloadTime = DateTime.Parse(datetime_string);
+                MathEngine.DataSettings.LastCryptoFileDownloadTime = DateTime.Parse(datetime_string, CultureInfo.InvariantCulture);
         }
 
         /// <summary>
@@ -195,10 +196,10 @@ namespace MathPadUI.Code
 
                 // Data
                 MathPadUI.Properties.Settings.Default.EnableCurrencyUnits = MathEngine.DataSettings.EnableCurrencyUnits;
-                // DateTime.ToString never returns an empty string, so after a save LoadSettings
-                // always parses this value. The text uses the current culture's format.
-                MathPadUI.Properties.Settings.Default.LastForexFileDownloadTime = MathEngine.DataSettings.LastForexFileDownloadTime.ToString();
-                MathPadUI.Properties.Settings.Default.LastCryptoExchangeRatesFileDownloadTime = MathEngine.DataSettings.LastCryptoFileDownloadTime.ToString();
+                // A time never downloaded is saved as an empty string. A time is written in the
+                // invariant culture, so it reads back the same under any regional format.
+                MathPadUI.Properties.Settings.Default.LastForexFileDownloadTime = MathEngine.DataSettings.LastForexFileDownloadTime?.ToString(CultureInfo.InvariantCulture) ?? "";
+                MathPadUI.Properties.Settings.Default.LastCryptoExchangeRatesFileDownloadTime = MathEngine.DataSettings.LastCryptoFileDownloadTime?.ToString(CultureInfo.InvariantCulture) ?? "";
             }
 
             // Save Properties
@@ -392,6 +393,7 @@ namespace MathPadUI.Code
             MathPadUI.Properties.Settings.Default.Reset();
             MathPadUI.Math.Default.Reset();
             MathPadUI.View.Default.Reset();
+            MathPadUI.Other.Default.Reset();
 
             App.Reset();
             View.Reset();

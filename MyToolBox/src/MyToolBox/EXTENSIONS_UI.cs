@@ -82,8 +82,8 @@ namespace MyToolBox
             int start_index = tb.GetCharacterIndexFromLineIndex(line_index);
             int end_index = tb.GetLastCharacterIndexFromLine(line_index);
 
-            // The end index is inclusive, so the selection stops one character before it.
-            tb.Select(start_index, end_index - start_index);
+            // The end index is inclusive, so the selection length counts it too.
+            tb.Select(start_index, end_index - start_index + 1);
         }
 
         public static bool CheckIfFirstCharacterOnCurrentLine(this TextBox tb)
